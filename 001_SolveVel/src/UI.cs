@@ -1,0 +1,58 @@
+using System;
+using System.Windows.Forms;
+using System.Security.Permissions;
+
+namespace SolveVel
+{
+    class UI
+    {
+        public static void SetFormOpacity(Form form, double opacity)
+        {
+            if (opacity < 0 || opacity > 1)
+            {
+                throw new ArgumentOutOfRangeException("opacity", "must be in the range [0, 1]");
+            }
+
+            uint windowStyle = SafeNativeMethods.GetWindowLongW(form.Handle, SafeNativeConstants.GWL_EXSTYLE);
+            byte bAlpha = 0xff;
+            uint dwColorKey, dwFlags;
+
+            if ((windowStyle & SafeNativeConstants.GWL_EXSTYLE) != 0)
+            {
+                // Get current state
+                SafeNativeMethods.GetLayeredWindowAttributes(form.Handle, out dwColorKey, out bAlpha, out dwFlags);
+            }
+
+            // The cast truncates, so 0.5 gives 127 (127.5 dropped); only 1.0 yields the opaque
+            // 255.
+            byte newAlpha = (byte)(opacity * 0xff);
+            uint newWindowStyle = windowStyle;
+
+            // The layered style is only ever added here, so a window once made translucent stays
+            // layered and later gets alpha 255 instead.
+            if (newAlpha != 0xff)
+            {
+                // Currently translucent
+                newWindowStyle |= (uint)SafeNativeConstants.WS_EX_LAYERED;
+            }
+
+            if (newWindowStyle != windowStyle ||
+                (newWindowStyle & (uint)SafeNativeConstants.WS_EX_LAYERED) != 0)
+            {
+                // Update attributes
+                if (newWindowStyle != windowStyle)
+                {
+                    SafeNativeMethods.SetWindowLongW(form.Handle, SafeNativeConstants.GWL_EXSTYLE, newWindowStyle);
+                }
+
+                if ((newWindowStyle & (uint)SafeNativeConstants.WS_EX_LAYERED) != 0)
+                {
+                    SafeNativeMethods.SetLayeredWindowAttributes(form.Handle, (uint)0, newAlpha, (uint)SafeNativeConstants.LWA_ALPHA);
+                }
+            }
+
+            // Keeps the form reachable until the native calls that use its handle have returned.
+            GC.KeepAlive(form);
+        }
+    }
+}

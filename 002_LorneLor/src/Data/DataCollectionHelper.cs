@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using LorneLor.Classes.UI.UIObjects;
+using LorneLor.Interfaces;
+
+namespace LorneLor.Data
+{
+    /// <summary>
+    /// Keeps the data provider in step with an observable collection; only Add and Remove are
+    /// forwarded, so Replace, Move and Reset reach the provider never.
+    /// </summary>
+    class DataCollectionHelper<T> where T : UIObject
+    {
+        IDataProvider provider;
+        ObservableCollection<T> products;
+
+        internal DataCollectionHelper(ObservableCollection<T> Products, IDataProvider Provider)
+        {
+            provider = Provider;
+            products = Products;
+
+            // The handler keeps this helper alive as long as the collection lives, even if the
+            // creator drops its reference.
+            products.CollectionChanged += new NotifyCollectionChangedEventHandler(products_CollectionChanged);
+        }
+
+        void products_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            try
+            {
+                if (e.Action == NotifyCollectionChangedAction.Add)
+                {
+                    foreach (T item in e.NewItems)
+                    {
+                        provider.AddData<T>(item);
+                        // Subscribed only after AddData succeeds; if AddData throws, the item
+                        // stays in the list without an edit handler.
+                        item.ItemEndEdit += new UIObject.ItemEndEditEventHandler(provider.UIObject_ItemEndEdit);
+                    }
+                }
+                else if (e.Action == NotifyCollectionChangedAction.Remove)
+                {
+                    foreach (T item in e.OldItems)
+                    {
+                        provider.RemoveData<T>(item);                        
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // One failure aborts the rest of the batch; earlier items in the same event are
+                // already stored.
+                Genel.Messagebox.ShowErrorMessage(ex.Message, "Veri ekleme");
+            }
+        }
+    }
+}
