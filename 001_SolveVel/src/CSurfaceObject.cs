@@ -380,7 +380,7 @@ namespace SolveVel
         {
 		   // Every object receives the editor's mouse-down. Only objects in Working status that
 		   // are actually hit raise onMouseDown.
-		   if (!(cContainer.EditorStatus == ContainerStatus.Working)) {
+		   if (!(cContainer.EditorStatus == EDITOR_EKLEMEDURUMU.AddNone)) {
 				return;
 			}
 		   HitPoint ht = HitTest(e.Location);

@@ -104,7 +104,7 @@ namespace SolveVel
 
                 foreach (CSurfaceBox c in t.KontrolListesi)
                 {
-                    if (c.YazdirmaTuru == ObjectPrintType.TextObject)
+                    if (c.YazdirmaTuru == ObjectPrintType.GraphicsObject)
                     {
                         c.DrawPrinter(ref grp);
                     }

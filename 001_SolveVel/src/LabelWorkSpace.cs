@@ -8,9 +8,8 @@ using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
-using BarcodeNET;
 
-using Genel;
+using SolveVel.Genel;
 
 namespace SolveVel
 {
@@ -92,7 +91,7 @@ namespace SolveVel
             // LabelWorkSpace
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.Transparent;
             this.BackgroundImage = ((Image)(resources.GetObject("$this.BackgroundImage")));
             this.BorderStyle = BorderStyle.FixedSingle;
@@ -244,7 +243,7 @@ namespace SolveVel
 
             HorizontalRuler.Width = this.Width - LabelContainer.Left - 20;
 
-            float PrintCm = pEtiket.EtiketBoyut.Width / ProgramWindows.FAktifDizayn.TasarimDuzenleyici.Etiket.Yazici.YaziciDpi;//Verilen inch değerinin tanımlı yazıcının 1inc değerine oranlanıyor.
+            float PrintCm = pEtiket.EtiketBoyut.Width / ((ITasarimDuzenleyici)ProgramWindows.FAktifDizayn.TasarimDuzenleyici).Etiket.Yazici.YaziciDpi;//Verilen inch değerinin tanımlı yazıcının 1inc değerine oranlanıyor.
             PrintCm = ZenreTec.Olcum.InchToCm(PrintCm);
             HorizontalRuler.MaksimumDeger = (int)Math.Ceiling(PrintCm);
             sWidth = (int)(PrintCm * HorizontalRuler.AralikDegeri);
@@ -256,7 +255,7 @@ namespace SolveVel
 
             HorizontalRuler.Left = LabelContainer.Left;
 
-            PrintCm = pEtiket.EtiketBoyut.Height / ProgramWindows.FAktifDizayn.TasarimDuzenleyici.Etiket.Yazici.YaziciDpi;//Verilen inch değerinin tanımlı yazıcının 1inc değerine oranlanıyor.
+            PrintCm = pEtiket.EtiketBoyut.Height / ((ITasarimDuzenleyici)ProgramWindows.FAktifDizayn.TasarimDuzenleyici).Etiket.Yazici.YaziciDpi;//Verilen inch değerinin tanımlı yazıcının 1inc değerine oranlanıyor.
             PrintCm = ZenreTec.Olcum.InchToCm(PrintCm);
 
             VerticalRuler.MaksimumDeger = (int)Math.Ceiling(PrintCm);
@@ -287,7 +286,7 @@ namespace SolveVel
         public void LayoutControls(float EtiketGenislik)
         {
             LabelContainer.Width = (int)EtiketGenislik;
-            float PrintCm = EtiketGenislik / ProgramWindows.FAktifDizayn.TasarimDuzenleyici.Etiket.Yazici.YaziciDpi;//Verilen inch değerinin tanımlı yazıcının 1inc değerine oranlanıyor.
+            float PrintCm = EtiketGenislik / ((ITasarimDuzenleyici)ProgramWindows.FAktifDizayn.TasarimDuzenleyici).Etiket.Yazici.YaziciDpi;//Verilen inch değerinin tanımlı yazıcının 1inc değerine oranlanıyor.
             PrintCm = ZenreTec.Olcum.InchToCm(PrintCm);
 
             HorizontalRuler.MaksimumDeger = (int)Math.Ceiling(PrintCm);
@@ -430,7 +429,7 @@ namespace SolveVel
         {
             Baslangic = e.Location;
 
-            if ((pEditorStatus == EDITOR_EKLEMEDURUMU.Adding) && (csAddingInProgress.EditMode == MODE_BOX.Idle))
+            if ((pEditorStatus == EDITOR_EKLEMEDURUMU.Adding) && (csAddingInProgress.EditMode == CONTROL_EDITMODE.Editing))
                 return;
 
             if (pEditorStatus != EDITOR_EKLEMEDURUMU.AddNone)
@@ -446,7 +445,7 @@ namespace SolveVel
                 if (s.Secili)
                 {
                     myHitTest = s.HitTest(Baslangic);
-                    if (myHitTest != HitPoint.Ic && myHitTest != HitPoint.None)
+                    if (myHitTest != HitPoint.Ic && myHitTest != HitPoint.Dis)
                         return;
 
                 }
@@ -479,7 +478,7 @@ namespace SolveVel
         {
             if (EditorStatus == EDITOR_EKLEMEDURUMU.Adding)
             {
-                if (csAddingInProgress.EditMode == MODE_BOX.Idle)
+                if (csAddingInProgress.EditMode == CONTROL_EDITMODE.Editing)
                     return;
 
 

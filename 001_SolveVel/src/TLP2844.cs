@@ -90,7 +90,7 @@ namespace SolveVel
 
                 foreach (CSurfaceBox c in t.KontrolListesi)
                 {
-                    if (c.YazdirmaTuru == ObjectPrintType.TextObject)
+                    if (c.YazdirmaTuru == ObjectPrintType.GraphicsObject)
                     {
                         c.DrawPrinter(ref grp);
                     }
@@ -202,7 +202,7 @@ namespace SolveVel
                     if (c.GetType() == typeof(CSurfaceText))
                     {
                         if ((((CSurfaceText)c).VeriKaynagi == KontrolVeriTipi.Sabit) &&
-                            (((CSurfaceText)c).Font.FontTipi == FontTypes.Resident))
+                            (((CSurfaceText)c).Font.FontTipi == CFont.MetinFontGrubu.Yazici))
                         {
                             cmd = c.GetPrinterCommand();
                             AddData(cmd);

@@ -6,6 +6,21 @@ namespace SolveVel
 {
     class UI
     {
+        /// <summary>
+        /// Ayar pencerelerinde sira. satıra bir başlık ve yanına denetimi yerleştirir.
+        /// </summary>
+        internal static void SatirEkle(Control kap, string baslik, Control denetim, int sira)
+        {
+            Label lbl = new Label();
+            lbl.Text = baslik;
+            lbl.AutoSize = true;
+            lbl.Location = new System.Drawing.Point(12, 15 + sira * 28);
+            denetim.Location = new System.Drawing.Point(150, 12 + sira * 28);
+            denetim.Width = 150;
+            kap.Controls.Add(lbl);
+            kap.Controls.Add(denetim);
+        }
+
         public static void SetFormOpacity(Form form, double opacity)
         {
             if (opacity < 0 || opacity > 1)

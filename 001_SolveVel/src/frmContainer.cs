@@ -36,7 +36,7 @@ namespace SolveVel
         {
             // The label must exist before UpdateFormText runs, because the title is built from
             // Etiket.Isim.
-            TasarimDuzenleyici.Etiket = new Etiket(Program.MySettings.Yazici);
+            ((ITasarimDuzenleyici)TasarimDuzenleyici).Etiket = new Etiket(Program.MySettings.Yazici);
             // Save, load and print act on FAktifDizayn rather than on this instance. It is set
             // here and again on every activation.
             ProgramWindows.FAktifDizayn = this;
@@ -68,7 +68,7 @@ namespace SolveVel
 
         internal void UpdateFormText()
         {
-            this.Text = "Etiket {" + TasarimDuzenleyici.Etiket.Isim + "}";
+            this.Text = "Etiket {" + ((ITasarimDuzenleyici)TasarimDuzenleyici).Etiket.Isim + "}";
         }
 
         private void DurumYaz(string mesaj)
@@ -104,7 +104,7 @@ namespace SolveVel
             {
                 try
                 {
-                    ProgramWindows.FAktifDizayn.TasarimDuzenleyici.Yukle(stream);
+                    ((ITasarimDuzenleyici)ProgramWindows.FAktifDizayn.TasarimDuzenleyici).Yukle(stream);
 
                     stream.Dispose();
                     UpdateFormText();
@@ -122,7 +122,7 @@ namespace SolveVel
         {
             UIntPtr hWnd;
             IntPtr res;
-            Etiket etiket = ProgramWindows.FAktifDizayn.TasarimDuzenleyici.Etiket;
+            Etiket etiket = ((ITasarimDuzenleyici)ProgramWindows.FAktifDizayn.TasarimDuzenleyici).Etiket;
             // If printing reports failure, shared memory is not written and no broadcast is sent.
             if (!etiket.Yazici.EtiketYazdir(this.TasarimDuzenleyici, Program.MySettings.BaglantiNoktasi))
                 return;

@@ -231,7 +231,7 @@ using SolveVel.Classes;
         private void lstDegiskenler_ItemCheck(object sender, ItemCheckEventArgs e) {
 
             SolveVel.Classes.CDegisken Degisken = tasarimDuzenleyici.Etiket.Degiskenler[e.Index];
-            SolveVel.Classes.CSurfaceText surfaceText;
+            SolveVel.CSurfaceText surfaceText;
             foreach (CSurfaceObject SurfaceObject in tasarimDuzenleyici.KontrolListesi)
             {
                 surfaceText = SurfaceObject as CSurfaceText;

@@ -88,7 +88,8 @@ namespace SolveVel
                     
                     // The window becomes the active design and is shown before loading; if Yukle
                     // throws, it stays active.
-                    ProgramWindows.FAktifDizayn =  new SolveVel.Form_Classes.frmContainer();
+                    ProgramWindows.FAktifDizayn =  new SolveVel.frmContainer();
+                    ProgramWindows.FAktifDizayn.MdiParent = this;
                     ProgramWindows.FAktifDizayn.Show();
                     ProgramWindows.FAktifDizayn.Yukle(openFile.FileName);
                     
@@ -148,7 +149,8 @@ namespace SolveVel
         {
 
 
-            SolveVel.Form_Classes.frmContainer fr = new SolveVel.Form_Classes.frmContainer();
+            SolveVel.frmContainer fr = new SolveVel.frmContainer();
+            fr.MdiParent = this;
             fr.Show();
             
         }
@@ -193,7 +195,7 @@ namespace SolveVel
 
         private void tbtnDegiskenGoster_Click(object sender, EventArgs e)
         {
-            SolveVel.Form_Classes.frmDegiskenler fr = new SolveVel.Form_Classes.frmDegiskenler(ProgramWindows.FAktifDizayn.TasarimDuzenleyici);
+            SolveVel.frmDegiskenler fr = new SolveVel.frmDegiskenler(ProgramWindows.FAktifDizayn.TasarimDuzenleyici);
             fr.ShowDialog();
             // Closing a ShowDialog form does not dispose it, so it is disposed here.
             fr.Dispose();
@@ -203,7 +205,7 @@ namespace SolveVel
 
         private void tsmnuSayac_Click(object sender, EventArgs e)
         {
-            SolveVel.Form_Classes.frmSayaclar fr = new SolveVel.Form_Classes.frmSayaclar(ProgramWindows.FAktifDizayn.TasarimDuzenleyici);
+            SolveVel.frmSayaclar fr = new SolveVel.frmSayaclar(ProgramWindows.FAktifDizayn.TasarimDuzenleyici);
             fr.ShowDialog();
             fr.Dispose();
         }

@@ -33,7 +33,7 @@ namespace SolveVel.Form_Classes
         {
             this.label1 = new System.Windows.Forms.Label();
             this.btnTamam = new System.Windows.Forms.Button();
-            this.noTextBox1 = new SolveVel.Form_Classes.NOTextBox();
+            this.noTextBox1 = new SolveVel.NOTextBox();
             this.SuspendLayout();
             // 
             // label1

@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-namespace Genel
+namespace SolveVel.Genel
 {
 	internal static class ZenreTec
 	{

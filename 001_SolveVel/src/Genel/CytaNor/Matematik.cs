@@ -1,4 +1,4 @@
-namespace Genel.CytaNor
+namespace SolveVel.Genel.CytaNor
 {
 	internal static class Matematik
 	{
