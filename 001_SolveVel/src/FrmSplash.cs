@@ -16,6 +16,9 @@ namespace SolveVel
         public FrmSplash()
         {
             InitializeComponent();
+            // Metin özelliklerinde seçilecek Windows fontları açılışta bir kez okunur.
+            foreach (FontFamily ff in new System.Drawing.Text.InstalledFontCollection().Families)
+                CFont.WindowsFontNameCache.Add(ff.Name);
         }
 
         private void tmrKapat_Tick(object sender, EventArgs e)

@@ -55,6 +55,40 @@ namespace Tests.SolveVel
         /// <summary>Starts a step that opens a modal window and returns at once.</summary>
         internal static IAsyncResult Baslat(Action a) { return Editor.BeginInvoke(a); }
 
+        /// <summary>
+        /// Runs adim on the UI thread by a timer, every 100 ms until it returns true. Timers also
+        /// run inside the loops of context menus and modal dialogs, where Invoke waits.
+        /// </summary>
+        internal static void Sonra(Func<bool> adim)
+        {
+            Calistir(() =>
+            {
+                System.Windows.Forms.Timer zaman = new System.Windows.Forms.Timer { Interval = 100 };
+                zaman.Tick += (s, e) =>
+                {
+                    zaman.Stop();
+                    if (adim())
+                        zaman.Dispose();
+                    else
+                        zaman.Start();
+                };
+                zaman.Start();
+            });
+        }
+
+        /// <summary>Once the window with this title is open, runs islem on it.</summary>
+        internal static void PencereAcilinca(string baslik, Action<Form> islem)
+        {
+            Sonra(() =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Text == baslik);
+                if (f == null)
+                    return false;
+                islem(f);
+                return true;
+            });
+        }
+
         internal static void Bekle(Func<bool> kosul, int ms = 10000)
         {
             DateTime sinir = DateTime.Now.AddMilliseconds(ms);
@@ -129,6 +163,35 @@ namespace Tests.SolveVel
         internal static void TumEtiketleriKapat()
         {
             Calistir(() => { foreach (frmContainer f in frmContainer.ContainerFormList.ToArray()) f.Close(); });
+        }
+
+        /// <summary>Raises a mouse event ("Down", "Move", "Up") on the label's drawing surface.</summary>
+        internal static void Fare(ITasarimDuzenleyici t, string olay, MouseButtons tus, int x, int y)
+        {
+            Calistir(() => typeof(Control).GetMethod("OnMouse" + olay, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(t.Editor, new object[] { new MouseEventArgs(tus, 1, x, y, 0) }));
+        }
+
+        /// <summary>Drags with the left button from one point to another, as a user draws or moves.</summary>
+        internal static void Surukle(ITasarimDuzenleyici t, int x1, int y1, int x2, int y2)
+        {
+            Fare(t, "Down", MouseButtons.Left, x1, y1);
+            Fare(t, "Move", MouseButtons.Left, (x1 + x2) / 2, (y1 + y2) / 2);
+            Fare(t, "Move", MouseButtons.Left, x2, y2);
+            Fare(t, "Up", MouseButtons.Left, x2, y2);
+        }
+
+        internal static void Tikla(ITasarimDuzenleyici t, MouseButtons tus, int x, int y)
+        {
+            Fare(t, "Down", tus, x, y);
+            Fare(t, "Up", tus, x, y);
+        }
+
+        /// <summary>A key pressed while the label has the focus.</summary>
+        internal static void Tus(ITasarimDuzenleyici t, Keys tus)
+        {
+            Calistir(() => typeof(LabelWorkSpace).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(t, new object[] { new Message(), tus }));
         }
 
         internal static Bitmap Resim(Control c)
