@@ -89,6 +89,32 @@ namespace Tests.SolveVel
             });
         }
 
+        /// <summary>Once a file dialog with this title opens, types the path and presses Open.</summary>
+        internal static void DosyaSec(string baslik, string yol)
+        {
+            PencereAcilinca(baslik, f =>
+            {
+                Denetimler(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = yol;
+                Denetimler(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            });
+        }
+
+        /// <summary>Once the context menu is open, chooses item sira of it.</summary>
+        internal static void MenuSec(ITasarimDuzenleyici t, int sira, Action once = null)
+        {
+            Sonra(() =>
+            {
+                Menu m = t.ControlContextMenu;
+                object izci = typeof(Menu).GetProperty("Tracker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m);
+                if (izci == null || m.MenuItems.Count <= sira)
+                    return false;
+                if (once != null)
+                    once();
+                izci.GetType().GetMethod("ExecFocusedItem", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(izci, new object[] { m, m.MenuItems[sira] });
+                return true;
+            });
+        }
+
         internal static void Bekle(Func<bool> kosul, int ms = 10000)
         {
             DateTime sinir = DateTime.Now.AddMilliseconds(ms);

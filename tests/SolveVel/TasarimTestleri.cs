@@ -150,22 +150,6 @@ namespace Tests.SolveVel
             Assert.Equal(new[] { b }, t.KontrolListesi);
         }
 
-        /// <summary>Once the context menu is open, chooses item sira of it.</summary>
-        private static void MenuSec(ITasarimDuzenleyici t, int sira, Action once = null)
-        {
-            Ekran.Sonra(() =>
-            {
-                Menu m = t.ControlContextMenu;
-                object izci = typeof(Menu).GetProperty("Tracker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m);
-                if (izci == null || m.MenuItems.Count <= sira)
-                    return false;
-                if (once != null)
-                    once();
-                izci.GetType().GetMethod("ExecFocusedItem", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(izci, new object[] { m, m.MenuItems[sira] });
-                return true;
-            });
-        }
-
         [Fact]
         public void SagTikMenusu_KopyalaYapistirSilOzellikler()
         {
@@ -173,7 +157,7 @@ namespace Tests.SolveVel
             CSurfaceBox a = Cerceve(t, 20, 20, 60, 40);
             Ekran.Tikla(t, MouseButtons.Left, 40, 40);
             string[] ogeler = null;
-            MenuSec(t, 0, () => ogeler = t.ControlContextMenu.MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray());
+            Ekran.MenuSec(t, 0, () => ogeler = t.ControlContextMenu.MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray());
             Ekran.Tikla(t, MouseButtons.Right, 40, 40);
             Assert.Equal(new[] { "Kopyala(ve Yapıştır)", "&Sil", "-", "&Özellikler" }, ogeler);
             Assert.Equal(2, t.KontrolListesi.Count);
@@ -184,16 +168,43 @@ namespace Tests.SolveVel
             Ekran.Tikla(t, MouseButtons.Left, 300, 200);
             Ekran.Tikla(t, MouseButtons.Left, 40, 40);
             // The copy lies on top, so the click selects it, and Sil removes it.
-            MenuSec(t, 1);
+            Ekran.MenuSec(t, 1);
             Ekran.Tikla(t, MouseButtons.Right, 40, 40);
             Assert.Equal(new CSurfaceObject[] { a }, t.KontrolListesi);
 
             Ekran.Tikla(t, MouseButtons.Left, 50, 50);
-            MenuSec(t, 3);
+            Ekran.MenuSec(t, 3);
             bool acildi = false;
             Ekran.PencereAcilinca("Çizim Özellikleri", f => { acildi = true; f.Close(); });
             Ekran.Tikla(t, MouseButtons.Right, 50, 50);
             Assert.True(acildi);
+        }
+
+        [Fact]
+        public void Cetvel_CmGosterirYakinlastirmayaUyarNesneGercekBoyutunuKorur()
+        {
+            frmContainer f = Ekran.YeniEtiket();
+            ITasarimDuzenleyici t = f.TasarimDuzenleyici;
+            Ekran.Calistir(() =>
+            {
+                t.Etiket.EtiketBoyut = new Size(406, 203);
+                f.Width = 700;
+            });
+            Ruler yatay = Ekran.Alan<Ruler>(t, "HorizontalRuler"), dikey = Ekran.Alan<Ruler>(t, "VerticalRuler");
+            // 406 x 203 dots at 203 dpi is 5.08 x 2.54 cm.
+            Assert.Equal(6, yatay.MaksimumDeger);
+            Assert.Equal(3, dikey.MaksimumDeger);
+            CSurfaceBox kutu = Cerceve(t, 20, 20, 60, 40);
+            string komut = kutu.GetPrinterCommand();
+            float oran1 = t.BuyutmeOrani;
+            Assert.InRange(Ekran.Calistir(() => yatay.AralikDegeri * 5.08f - t.Editor.Width), -1f, 1f);
+
+            Ekran.Calistir(() => Ekran.Tikla(Ekran.Editor, "tbtnTamBoyut"));
+            float oran2 = t.BuyutmeOrani;
+            Assert.NotEqual(oran1, oran2, 2);
+            Assert.InRange(Ekran.Calistir(() => yatay.AralikDegeri * 5.08f - t.Editor.Width), -1f, 1f);
+            Assert.Equal(komut, kutu.GetPrinterCommand());
+            Assert.Equal(60 * oran2 / oran1, kutu.Boyut.Width, 0);
         }
     }
 }
