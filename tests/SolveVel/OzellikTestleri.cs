@@ -24,6 +24,7 @@ namespace Tests.SolveVel
             {
                 t.Etiket.EtiketBoyut = new Size(400, 240);
                 Ekran.Tikla(Ekran.Editor, "tbtnTamBoyut");
+                Application.DoEvents();
                 t.BuyutmeOrani = 1f;
             });
         }

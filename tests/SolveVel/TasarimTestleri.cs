@@ -61,7 +61,7 @@ namespace Tests.SolveVel
         public void Cizgi_HerTiklamaBirNoktaSagTiklaVeyaEscapeBitirir()
         {
             ITasarimDuzenleyici t = Etiket();
-            Ekran.Calistir(() => t.BuyutmeOrani = 1f);
+            Ekran.Calistir(() => { Application.DoEvents(); t.BuyutmeOrani = 1f; });
             Ekran.Calistir(() => Cursor.Position = t.Editor.PointToScreen(new Point(10, 10)));
             AracSec("Çizgi");
             Ekran.Tikla(t, MouseButtons.Left, 10, 10);
@@ -94,13 +94,16 @@ namespace Tests.SolveVel
                 SafeNativeMethods.GetLayeredWindowAttributes(tb.Handle, out anahtar, out a, out bayrak);
                 return a;
             });
-            Ekran.Calistir(() => typeof(frmFloatingForm).GetMethod("tmr_saydamlik_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tb, new object[] { null, EventArgs.Empty }));
-            Assert.Equal(229, alfa());
-            Ekran.Calistir(() =>
+            Action fareGeldi = () => Ekran.Calistir(() =>
             {
                 Message m = Message.Create(tb.Handle, 0x0200, IntPtr.Zero, IntPtr.Zero);
                 typeof(frmFloatingForm).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tb, new object[] { m });
             });
+            fareGeldi();
+            Assert.Equal(255, alfa());
+            // Left idle, it fades step by step down to half.
+            Ekran.Bekle(() => alfa() == 127);
+            fareGeldi();
             Assert.Equal(255, alfa());
         }
 
