@@ -41,6 +41,7 @@ namespace BrarotiaComInterface
         public event DataReceivedDelegate DataReceived;
 
         private readonly SerialPort port;
+        private readonly Thread okuyucu;
         private readonly StringBuilder alinan = new StringBuilder();
 
         public Encoding DefaultEncoding = Encoding.GetEncoding("iso-8859-9");
@@ -57,18 +58,25 @@ namespace BrarotiaComInterface
         {
             port = new SerialPort(portName, prm.Baudrate, prm.Parity, prm.DataBits, prm.StopBits);
             port.Handshake = prm.Handshake;
+            port.ReadTimeout = 50;
             port.Open();
-            port.DataReceived += Port_DataReceived;
+            // SerialPort.DataReceived is not raised everywhere (Mono), so a thread reads instead.
+            okuyucu = new Thread(Oku) { IsBackground = true };
+            okuyucu.Start();
         }
 
-        private void Port_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        private void Oku()
         {
-            int n = port.BytesToRead;
-            if (n <= 0) return;
-            byte[] b = new byte[n];
-            n = port.Read(b, 0, n);
-            lock (alinan) alinan.Append(DefaultEncoding.GetString(b, 0, n));
-            DataReceived?.Invoke(this, EventArgs.Empty);
+            byte[] b = new byte[1024];
+            while (port.IsOpen)
+            {
+                int n;
+                try { n = port.Read(b, 0, b.Length); }
+                catch (TimeoutException) { continue; }
+                catch (Exception) { return; }
+                lock (alinan) alinan.Append(DefaultEncoding.GetString(b, 0, n));
+                DataReceived?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public void SendData(byte[] data)

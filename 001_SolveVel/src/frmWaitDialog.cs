@@ -15,6 +15,25 @@ namespace SolveVel
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Runs in the thread's own message loop, so it blocks no window of the editor's thread
+        /// (Mono's modal loop would disable them all, and keep them so when the thread is
+        /// aborted). The caller ends it by aborting the thread; it is disposed on the way out, so
+        /// its window does not outlive the thread.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            try
+            {
+                Application.Run(this);
+                return DialogResult;
+            }
+            finally
+            {
+                Dispose();
+            }
+        }
+
         private void InitializeComponent()
         {
             this.lblMesaj = new Label();

@@ -61,7 +61,7 @@ namespace Tests.SolveVel
         /// </summary>
         internal static void Sonra(Func<bool> adim)
         {
-            Calistir(() =>
+            Action kur = () =>
             {
                 System.Windows.Forms.Timer zaman = new System.Windows.Forms.Timer { Interval = 100 };
                 zaman.Tick += (s, e) =>
@@ -73,7 +73,11 @@ namespace Tests.SolveVel
                         zaman.Start();
                 };
                 zaman.Start();
-            });
+            };
+            if (Editor.InvokeRequired)
+                Calistir(kur);
+            else
+                kur();
         }
 
         /// <summary>Once the window with this title is open, runs islem on it.</summary>

@@ -23,6 +23,7 @@ namespace Tests.SolveVel
             {
                 f.TasarimDuzenleyici.pEtiket.EtiketBoyut = new Size(400, 240);
                 Ekran.Tikla(Ekran.Editor, "tbtnTamBoyut");
+                Application.DoEvents();
             });
             return f.TasarimDuzenleyici;
         }
@@ -192,6 +193,7 @@ namespace Tests.SolveVel
             {
                 t.Etiket.EtiketBoyut = new Size(406, 203);
                 f.Width = 700;
+                Application.DoEvents();
             });
             Ruler yatay = Ekran.Alan<Ruler>(t, "HorizontalRuler"), dikey = Ekran.Alan<Ruler>(t, "VerticalRuler");
             // 406 x 203 dots at 203 dpi is 5.08 x 2.54 cm.
@@ -202,7 +204,7 @@ namespace Tests.SolveVel
             float oran1 = t.BuyutmeOrani;
             Assert.InRange(Ekran.Calistir(() => yatay.AralikDegeri * 5.08f - t.Editor.Width), -1f, 1f);
 
-            Ekran.Calistir(() => Ekran.Tikla(Ekran.Editor, "tbtnTamBoyut"));
+            Ekran.Calistir(() => { Ekran.Tikla(Ekran.Editor, "tbtnTamBoyut"); Application.DoEvents(); });
             float oran2 = t.BuyutmeOrani;
             Assert.NotEqual(oran1, oran2, 2);
             Assert.InRange(Ekran.Calistir(() => yatay.AralikDegeri * 5.08f - t.Editor.Width), -1f, 1f);
