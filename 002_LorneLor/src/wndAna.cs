@@ -15,7 +15,6 @@ namespace LorneLor
     using System.Windows.Markup;
     using System.Windows.Media.Animation;
     using LorneLor.Communication.Protocol;
-    using LorneLor.Classes.Status;
     using LorneLor.Classes.Thread;
     using LorneLor.Classes.UI;
     using LorneLor.Classes.UI.UIObjects;
@@ -220,10 +219,12 @@ namespace LorneLor
 
                 case 11:
                     this.btnTeraziler = (GraphicPanelButton) target;
+                    this.btnTeraziler.MouseDown += new MouseButtonEventHandler(this.btnTeraziler_MouseDown);
                     break;
 
                 case 12:
                     this.btnUrunler = (GraphicPanelButton) target;
+                    this.btnUrunler.MouseDown += new MouseButtonEventHandler(this.btnUrunler_MouseDown);
                     break;
 
                 case 13:
@@ -232,6 +233,8 @@ namespace LorneLor
 
                 case 14:
                     this.windowsList = (RegistredWindowsList) target;
+                    this.windowsList.CloseIt += new EventHandler<RegistredWindowsList.CloseEventArgs>(this.windowsList_CloseIt);
+                    this.windowsList.ShowIt += new EventHandler(this.windowsList_ShowIt);
                     break;
 
                 case 15:

@@ -5,7 +5,6 @@ using LorneLor.Data.DataAccessLayer;
 using LorneLor.Classes.UI.UIObjects;
 using LorneLor.Data.DataObjects;
 using System.ComponentModel;
-using Genel;
 
 namespace LorneLor.Data.DataProvider
 {
