@@ -9,6 +9,28 @@ namespace SolveVel
         /// <summary>
         /// Ayar pencerelerinde sira. satıra bir başlık ve yanına denetimi yerleştirir.
         /// </summary>
+        /// <summary>
+        /// Ayar penceresinin onay ve İptal düğmelerini y yüksekliğine koyar ve pencereyi sabit
+        /// boyutlu bir diyalog yapar.
+        /// </summary>
+        internal static void DiyalogDuzeni(Form form, Button onay, Button iptal, int y, string baslik)
+        {
+            onay.Location = new System.Drawing.Point(144, y);
+            iptal.Text = "İptal";
+            iptal.DialogResult = DialogResult.Cancel;
+            iptal.Location = new System.Drawing.Point(225, y);
+            form.Controls.Add(onay);
+            form.Controls.Add(iptal);
+            form.AcceptButton = onay;
+            form.CancelButton = iptal;
+            form.ClientSize = new System.Drawing.Size(315, y + 35);
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.Text = baslik;
+        }
+
         internal static void SatirEkle(Control kap, string baslik, Control denetim, int sira)
         {
             Label lbl = new Label();

@@ -102,22 +102,9 @@ namespace SolveVel
             UI.SatirEkle(this, "Yükseklik (nokta)", nudYukseklik, 5);
             UI.SatirEkle(this, "Okunabilir metin", chkOkunabilir, 6);
             this.btnTamam.Text = "Tamam";
-            this.btnTamam.Location = new Point(144, 210);
             this.btnTamam.Click += new EventHandler(this.btnTamam_Click);
-            this.btnIptal.Text = "İptal";
-            this.btnIptal.DialogResult = DialogResult.Cancel;
-            this.btnIptal.Location = new Point(225, 210);
-            this.Controls.Add(this.btnTamam);
-            this.Controls.Add(this.btnIptal);
-            this.AcceptButton = this.btnTamam;
-            this.CancelButton = this.btnIptal;
-            this.ClientSize = new Size(315, 245);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
+            UI.DiyalogDuzeni(this, btnTamam, btnIptal, 210, "Barkod Özellikleri");
             this.Name = "frmBarkodOzellik";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Barkod Özellikleri";
             this.ResumeLayout(false);
         }
     }

@@ -66,22 +66,9 @@ namespace SolveVel
             UI.SatirEkle(this, "Genişlik", txtGenislik, 3);
             UI.SatirEkle(this, "Yükseklik", txtYukseklik, 4);
             this.btnTamam.Text = "Tamam";
-            this.btnTamam.Location = new Point(144, 155);
             this.btnTamam.Click += new EventHandler(this.btnTamam_Click);
-            this.btnIptal.Text = "İptal";
-            this.btnIptal.DialogResult = DialogResult.Cancel;
-            this.btnIptal.Location = new Point(225, 155);
-            this.Controls.Add(this.btnTamam);
-            this.Controls.Add(this.btnIptal);
-            this.AcceptButton = this.btnTamam;
-            this.CancelButton = this.btnIptal;
-            this.ClientSize = new Size(315, 190);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
+            UI.DiyalogDuzeni(this, btnTamam, btnIptal, 155, "Çizim Özellikleri");
             this.Name = "frmCizimOzellik";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Çizim Özellikleri";
             this.ResumeLayout(false);
         }
     }

@@ -83,22 +83,9 @@ namespace SolveVel.Form_Classes
             UI.SatirEkle(this, "Üst marjin (mm)", txtUstMarjin, 5);
             UI.SatirEkle(this, "İndikatöre bağlı", chkIndikator, 6);
             this.btnKaydet.Text = "Kaydet";
-            this.btnKaydet.Location = new Point(144, 210);
             this.btnKaydet.Click += new EventHandler(this.btnKaydet_Click);
-            this.btnIptal.Text = "İptal";
-            this.btnIptal.DialogResult = DialogResult.Cancel;
-            this.btnIptal.Location = new Point(225, 210);
-            this.Controls.Add(this.btnKaydet);
-            this.Controls.Add(this.btnIptal);
-            this.AcceptButton = this.btnKaydet;
-            this.CancelButton = this.btnIptal;
-            this.ClientSize = new Size(315, 245);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
+            UI.DiyalogDuzeni(this, btnKaydet, btnIptal, 210, "Yazıcı Özellikleri");
             this.Name = "frmYazicilar";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Yazıcı Özellikleri";
             this.ResumeLayout(false);
         }
     }
