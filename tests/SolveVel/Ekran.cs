@@ -21,13 +21,6 @@ namespace Tests.SolveVel
 
         static Ekran()
         {
-            // Mono sends a paint to a label window after it is closed and disposed, and without a
-            // handler it ends the program on that exception (.NET would not paint it at all).
-            Application.ThreadException += (s, e) =>
-            {
-                if (!(e.Exception is ObjectDisposedException))
-                    Console.Error.WriteLine("UI HATA: " + e.Exception);
-            };
             Thread t = new Thread(() =>
             {
                 try { typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null); }
