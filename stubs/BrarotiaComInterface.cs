@@ -41,7 +41,6 @@ namespace BrarotiaComInterface
         public event DataReceivedDelegate DataReceived;
 
         private readonly SerialPort port;
-        private readonly Thread okuyucu;
         private readonly StringBuilder alinan = new StringBuilder();
 
         public Encoding DefaultEncoding = Encoding.GetEncoding("iso-8859-9");
@@ -61,8 +60,7 @@ namespace BrarotiaComInterface
             port.ReadTimeout = 50;
             port.Open();
             // SerialPort.DataReceived is not raised everywhere (Mono), so a thread reads instead.
-            okuyucu = new Thread(Oku) { IsBackground = true };
-            okuyucu.Start();
+            new Thread(Oku) { IsBackground = true }.Start();
         }
 
         private void Oku()

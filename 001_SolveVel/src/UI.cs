@@ -7,9 +7,6 @@ namespace SolveVel
     class UI
     {
         /// <summary>
-        /// Ayar pencerelerinde sira. satıra bir başlık ve yanına denetimi yerleştirir.
-        /// </summary>
-        /// <summary>
         /// Ayar penceresinin onay ve İptal düğmelerini y yüksekliğine koyar ve pencereyi sabit
         /// boyutlu bir diyalog yapar.
         /// </summary>
@@ -31,6 +28,9 @@ namespace SolveVel
             form.Text = baslik;
         }
 
+        /// <summary>
+        /// Ayar pencerelerinde sira. satıra bir başlık ve yanına denetimi yerleştirir.
+        /// </summary>
         internal static void SatirEkle(Control kap, string baslik, Control denetim, int sira)
         {
             Label lbl = new Label();

@@ -26,14 +26,12 @@ namespace Tests.LorneLor
         [Fact]
         public void Is_ParametrelerleCalisirBildirirBitinceListedenCikar()
         {
-            List<string> bildirimler = new List<string>();
             ManualResetEvent devam = new ManualResetEvent(false);
             ManageableThread t = Baslat(c =>
             {
                 c.FeedBack = "toplam " + ((int)c.Parameters[0] + (int)c.Parameters[1]);
                 devam.WaitOne();
             }, 2, 3);
-            t.Context.onFeedback += (s, e) => bildirimler.Add(t.FeedBack);
             Ekran.Bekle(() => t.FeedBack == "toplam 5");
             Assert.Contains(t, ManageableThread.RunningThreads);
             devam.Set();

@@ -17,8 +17,6 @@ namespace Tests.SolveVel
     /// </summary>
     internal static class Ekran
     {
-        internal static readonly DateTime Baslangic = DateTime.Now;
-
         static Ekran()
         {
             Thread t = new Thread(() =>
