@@ -42,6 +42,8 @@ namespace BrarotiaComInterface
 
         private readonly SerialPort port;
         private readonly StringBuilder alinan = new StringBuilder();
+        private readonly Thread okuyucu;
+        private volatile bool kapaniyor;
 
         public Encoding DefaultEncoding = Encoding.GetEncoding("iso-8859-9");
         public int HataKodu;
@@ -60,13 +62,14 @@ namespace BrarotiaComInterface
             port.ReadTimeout = 50;
             port.Open();
             // SerialPort.DataReceived is not raised everywhere (Mono), so a thread reads instead.
-            new Thread(Oku) { IsBackground = true }.Start();
+            okuyucu = new Thread(Oku) { IsBackground = true };
+            okuyucu.Start();
         }
 
         private void Oku()
         {
             byte[] b = new byte[1024];
-            while (port.IsOpen)
+            while (!kapaniyor)
             {
                 int n;
                 try { n = port.Read(b, 0, b.Length); }
@@ -144,6 +147,10 @@ namespace BrarotiaComInterface
 
         public void Dispose()
         {
+            // The reader stops before the handle closes: a read on a closed handle would take the
+            // bytes of whatever file the system hands that number to next.
+            kapaniyor = true;
+            if (Thread.CurrentThread != okuyucu) okuyucu.Join();
             if (port.IsOpen) port.Close();
             port.Dispose();
         }

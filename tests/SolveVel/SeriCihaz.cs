@@ -27,6 +27,7 @@ namespace Tests.SolveVel
 
         private readonly Process socat;
         private readonly FileStream uc;
+        private readonly Thread okuyucu;
         private DateTime sonVeri = DateTime.Now;
         private int islenen;
 
@@ -38,7 +39,8 @@ namespace Tests.SolveVel
             socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} pty,raw,echo=0,link={1}/b", Port, dizin)) { UseShellExecute = false });
             Ekran.Bekle(() => File.Exists(Port) && File.Exists(dizin + "/b"));
             uc = new FileStream(dizin + "/b", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-            new Thread(Oku) { IsBackground = true }.Start();
+            okuyucu = new Thread(Oku) { IsBackground = true };
+            okuyucu.Start();
         }
 
         private void Oku()
@@ -108,7 +110,10 @@ namespace Tests.SolveVel
 
         public void Dispose()
         {
+            // The reader ends when socat is gone; only then is its handle closed, so it never
+            // reads a file that gets the same handle number.
             try { socat.Kill(); } catch (InvalidOperationException) { }
+            okuyucu.Join(5000);
             uc.Dispose();
         }
     }
