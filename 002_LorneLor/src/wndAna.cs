@@ -257,6 +257,7 @@ namespace LorneLor
             this.Title = string.Format("{0}, {1}", Assembly.GetExecutingAssembly().GetName().Name, Assembly.GetExecutingAssembly().GetName().Version);
             this.windowsList.Source = this.windows;
             this.myTracer.ProgressSource = ManageableThread.RunningThreads;
+            this.myTracer.ConsoleSource = ManageableThread.Konsol;
             try
             {
                 ManageableThread thread = new ManageableThread(new ManageableThread.ThreadFunction(Protocol.InitializePort), "Seri port başlatma", "");

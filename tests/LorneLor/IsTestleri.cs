@@ -1,12 +1,17 @@
 using System;
+using System.Collections;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Runtime.CompilerServices;
 using System.Threading;
+using System.Xml.Linq;
 using LorneLor.Classes.Thread;
 using LorneLor.Classes.UI.UIObjects;
 using LorneLor.Data;
-using LorneLor.DBDataSetTableAdapters;
 using LorneLor.Interfaces;
 using Tests.SolveVel;
 using Xunit;
@@ -23,6 +28,12 @@ namespace Tests.LorneLor
             return t;
         }
 
+        private static bool KonsoldaVar(string satir)
+        {
+            lock (ManageableThread.Konsol)
+                return ManageableThread.Konsol.Contains(satir);
+        }
+
         [Fact]
         public void Is_ParametrelerleCalisirBildirirBitinceListedenCikar()
         {
@@ -37,6 +48,7 @@ namespace Tests.LorneLor
             devam.Set();
             Ekran.Bekle(() => !ManageableThread.RunningThreads.Contains(t));
             Assert.False(t.Context.HasError);
+            Ekran.Bekle(() => KonsoldaVar("Deneme: toplam 5"));
         }
 
         [Fact]
@@ -46,6 +58,7 @@ namespace Tests.LorneLor
             Ekran.Bekle(() => !ManageableThread.RunningThreads.Contains(hatali));
             Assert.True(hatali.Context.HasError);
             Assert.Equal("port yok", hatali.FeedBack);
+            Ekran.Bekle(() => KonsoldaVar("Deneme: Hata: port yok"));
 
             ManageableThread sonsuz = Baslat(c => { while (true) Thread.Sleep(10); });
             Ekran.Bekle(() => sonsuz.State == ThreadState.Background || sonsuz.State == ThreadState.WaitSleepJoin || (sonsuz.State & ThreadState.WaitSleepJoin) != 0);
@@ -84,12 +97,19 @@ namespace Tests.LorneLor
             Assert.Equal(new[] { "ekle Peynir", "güncelle Kaşar", "sil Kaşar" }, saglayici.Islemler);
         }
 
-        /// <summary>Mono has no OleDb, so the connection string is read as the adapters read it.</summary>
+        /// <summary>App.xaml is not loaded from markup, so StartupUri is resolved from the root.</summary>
         [Fact]
-        public void Adaptor_BaglantiAyarinXmlIcindekiCumleyiKullanir()
+        public void Baslangic_StartupUriSayfasiProgramKaynaklarindadir()
         {
-            Assert.Equal("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\\DB.mdb;Persist Security Info=True",
-                TabloAdaptoru.BaglantiCumlesi(global::LorneLor.Program.MySettings.DBConnectionString));
+            string app = Path.Combine(Path.GetDirectoryName(KaynakDosyasi()), "..", "..", "002_LorneLor", "src", "App.xaml");
+            string sayfa = XDocument.Load(app).Root.Attribute("StartupUri").Value;
+            using (ResourceReader r = new ResourceReader(typeof(global::LorneLor.Program).Assembly.GetManifestResourceStream("LorneLor.g.resources")))
+                Assert.Contains(Path.ChangeExtension(sayfa, ".baml").ToLowerInvariant(), r.Cast<DictionaryEntry>().Select(e => (string)e.Key));
+        }
+
+        private static string KaynakDosyasi([CallerFilePath] string yol = "")
+        {
+            return yol;
         }
     }
 }

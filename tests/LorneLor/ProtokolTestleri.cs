@@ -91,13 +91,15 @@ namespace Tests.LorneLor
         [Fact]
         public void Yedek_TeraziKayitlariVeriNesnelerineDonusurBozukKayitHatadir()
         {
-            string[] urunler = { "7;Kasar;K1;12.5;0.01;2;30;1;Metin", "8;Lor;;3;0;0;0;0" };
+            // The second record's checksum byte, 0xD5, has no character in IBM857.
+            string[] urunler = { "7;Kasar;K1;12.5;0.01;2;30;1;Metin", "8;Dil;L1;13;0;0;0;0" };
+            Assert.Equal(0xD5, Cerceve(Encoding.ASCII.GetBytes(urunler[1])).Reverse().ElementAt(1));
             terazi.Cevap = m => SeriCihaz.Kodlama.GetString(urunler.SelectMany(u => Cerceve(Encoding.ASCII.GetBytes(u))).Concat(Encoding.ASCII.GetBytes("SON\r\n")).ToArray());
             List<ProductDataObject> okunan = Protocol.Oku("URUNLER").Select(Protocol.UrunOku).ToList();
             Assert.Equal("OKU=URUNLER\r\n", Encoding.ASCII.GetString(terazi.Mesajlar[0]));
             Assert.Equal(new object[] { 7, "Kasar", "K1", 12.5, 0.01, 2, 30, (byte)1, "Metin", "" },
                 new object[] { okunan[0].Plu, okunan[0].Isim, okunan[0].Kod, okunan[0].Fiyat, okunan[0].Dara, okunan[0].Etiket, okunan[0].Omur, okunan[0].Barkod, okunan[0].Metin1, okunan[0].Metin2 });
-            Assert.Equal(8, okunan[1].Plu);
+            Assert.Equal(new object[] { 8, "Dil", 13.0 }, new object[] { okunan[1].Plu, okunan[1].Isim, okunan[1].Fiyat });
 
             AlibiDataObject alibi = Protocol.AlibiOku(3, "1;2;55;7;1.25;0.05;10;P9;4;1;20261214103000".Split(';'));
             Assert.Equal(new object[] { 3, (byte)1, (byte)2, 55, 7L, 1.25, "P9", true, new DateTime(2026, 12, 14, 10, 30, 0) },

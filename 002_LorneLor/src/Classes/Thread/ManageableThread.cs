@@ -17,6 +17,11 @@ namespace LorneLor.Classes.Thread
         /// </summary>
         public static ObservableCollection<ManageableThread> RunningThreads = new ObservableCollection<ManageableThread>();
 
+        /// <summary>
+        /// İşlerin bildirdikleri ve hataları; izleyicinin konsolunda gösterilir
+        /// </summary>
+        public static ObservableCollection<string> Konsol = new ObservableCollection<string>();
+
         private readonly ThreadFunction function;
         private System.Threading.Thread thread;
         private SynchronizationContext baslatan;
@@ -27,6 +32,8 @@ namespace LorneLor.Classes.Thread
             this.Name = Name;
             this.Description = Description;
             Context = new ManageableThreadContext();
+            Context.onFeedback += (s, e) => KonsolaYaz(Name + ": " + Context.FeedBack);
+            Context.onError += (s, e) => { if (Context.HasError) KonsolaYaz(Name + ": Hata: " + Context.FeedBack); };
         }
 
         public string Name { get; private set; }
@@ -80,6 +87,15 @@ namespace LorneLor.Classes.Thread
                 else
                     ListedenCikar();
             }
+        }
+
+        private void KonsolaYaz(string Metin)
+        {
+            SendOrPostCallback ekle = s => { lock (Konsol) Konsol.Add(Metin); };
+            if (baslatan != null)
+                baslatan.Post(ekle, null);
+            else
+                ekle(null);
         }
 
         private void ListedenCikar()

@@ -19,7 +19,8 @@ namespace LorneLor.Communication.Protocol
     /// Teraziyle konuşma. Komutlar düz satırdır ("KOMUT\r\n"), veriler çerçeve içinde gider:
     /// STX, üç haneli uzunluk, veri, bir baytlık sağlama toplamı, ETX. Terazi her komutu ve her
     /// çerçeveyi "OK\r\n" ile onaylar; okunan kayıtlar aynı çerçevelerle gelir ve "SON\r\n" ile
-    /// biter. Metin IBM857, alanlar ';' ile ayrılır. Her iş bir ManageableThread fonksiyonudur.
+    /// biter. Metin IBM857, alanlar ';' ile ayrılır; hattaki baytlar ISO-8859-1 ile değişmeden
+    /// taşınır. Her iş bir ManageableThread fonksiyonudur.
     /// </summary>
     internal static class Protocol
     {
@@ -37,6 +38,11 @@ namespace LorneLor.Communication.Protocol
             get { return Encoding.GetEncoding(Genel.Encodings.IBM857); }
         }
 
+        private static Encoding Hat
+        {
+            get { return Encoding.GetEncoding(Genel.Encodings.iso_8859_1); }
+        }
+
         internal static SerialMode getSerialMode()
         {
             return Program.OnLine ? SerialMode.online : SerialMode.offline;
@@ -48,7 +54,7 @@ namespace LorneLor.Communication.Protocol
         internal static void InitializePort(ManageableThreadContext Context)
         {
             Context.FeedBack = "Seri port açılıyor: " + Program.MySettings.SeriPort;
-            SerialInterface s = new SerialInterface(Program.MySettings.SeriPort, Program.MySettings.SeriHiz, Kodlama);
+            SerialInterface s = new SerialInterface(Program.MySettings.SeriPort, Program.MySettings.SeriHiz, Hat);
             s.Close();
             s.Open();
             seri = s;
@@ -116,7 +122,7 @@ namespace LorneLor.Communication.Protocol
         internal static List<string[]> Oku(string Ne)
         {
             seri.SendDataByRetry(Kodlama.GetBytes("OKU=" + Ne + "\r\n"), VERI_ZAMANASIMI, BASLANGIC_ZAMANASIMI, SON);
-            byte[] gelen = Kodlama.GetBytes(seri.Data);
+            byte[] gelen = Hat.GetBytes(seri.Data);
             List<string[]> kayitlar = new List<string[]>();
             int i = 0;
             while (i < gelen.Length && gelen[i] == Genel.Constants.Ascii.STX)
@@ -208,7 +214,17 @@ namespace LorneLor.Communication.Protocol
             {
                 Context.FeedBack = "Ürünler okunuyor.";
                 foreach (string[] k in Oku("URUNLER"))
-                    db.AddData(UrunOku(k));
+                {
+                    ProductDataObject u = UrunOku(k);
+                    ProductDataObject eski = db.GetData<ProductDataObject>().Cast<ProductDataObject>().FirstOrDefault(p => p.Plu == u.Plu);
+                    if (eski == null)
+                        db.AddData(u);
+                    else
+                    {
+                        u.ID = eski.ID;
+                        db.UpdateData(u);
+                    }
+                }
             }
             if ((secim & BackupOptions.Settings) != 0 && !Context.Stop)
             {
