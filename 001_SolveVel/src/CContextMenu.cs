@@ -95,18 +95,21 @@ namespace SolveVel
                 frmMetinOzellik fmo = new frmMetinOzellik();
                 fmo.SurfaceText = (CSurfaceText)cObject;
                 fmo.ShowDialog();
+                fmo.Dispose();
             }
             else if (f == typeof(CSurfaceBarcode))
             {
                 frmBarkodOzellik frmBarkod = new frmBarkodOzellik();
                 frmBarkod.SurfaceBarcode = (CSurfaceBarcode)cObject;
                 frmBarkod.ShowDialog();
+                frmBarkod.Dispose();
             }
             else if (f == typeof(CSurfaceBox) || f == typeof(CSurfaceEllipse)||f==typeof(CSurfaceLine))
             {
                 frmCizimOzellik frmCizimForm = new frmCizimOzellik();
                 frmCizimForm.SurfaceBox = (CSurfaceBox)cObject;
                 frmCizimForm.ShowDialog();
+                frmCizimForm.Dispose();
             }
         }
         #endregion

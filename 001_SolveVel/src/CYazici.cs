@@ -25,6 +25,11 @@ namespace SolveVel
                
         internal CYazici()
         {
+            // Yeni yazıcı kaydedilmiş yazıcı ayarlarıyla başlar.
+            YaziciDpi = Program.MySettings.YaziciDpi;
+            YazdirmaYogunlugu = Program.MySettings.YaziciYazdirmaYogunlugu;
+            SolMarjin = Program.MySettings.YaziciSolMarjin;
+            UstMarjin = Program.MySettings.YaziciUstMarjin;
         }
 
         internal abstract bool EtiketYazdir(LabelWorkSpace WorkSpace, string Port);

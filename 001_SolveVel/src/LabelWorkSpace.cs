@@ -205,9 +205,11 @@ namespace SolveVel
             BinaryFormatter r = new BinaryFormatter();
             this.pEtiket = (Etiket)r.Deserialize(s);
             this.lstSurfaceObject = (List<CSurfaceObject>)r.Deserialize(s);
+            ApplyFormLayout();
             foreach (CSurfaceObject k in lstSurfaceObject)
             {
                 k.Container = this;
+                k.onSizeChanged();
                 k.Boyut = k.Boyut;
             }
         }

@@ -6,7 +6,8 @@ using SolveVel.Genel;
 namespace SolveVel
 {
     /// <summary>
-    /// Çerçeve, elips ve çizgi özellikleri: çizgi kalınlığı, konum ve boyut (ekran pikseli).
+    /// Çerçeve, elips ve çizgi özellikleri: çizgi kalınlığı, konum ve boyut (ekran pikseli; çizgide
+    /// yalnız kalınlık).
     /// </summary>
     public class frmCizimOzellik : Form
     {
@@ -35,6 +36,8 @@ namespace SolveVel
                 txtY.Text = value.Konum.Y.ToString();
                 txtGenislik.Text = value.Boyut.Width.ToString();
                 txtYukseklik.Text = value.Boyut.Height.ToString();
+                // A line moves by its points and ignores position and size: only its thickness.
+                txtX.Enabled = txtY.Enabled = txtGenislik.Enabled = txtYukseklik.Enabled = !(value is CSurfaceLine);
             }
         }
 

@@ -13,6 +13,8 @@ namespace SolveVel
         public frmEditor()
         {
             this.InitializeComponent();
+            // Mono lays the tool strip's text box out 1 px wide; its box keeps the designer's width.
+            ttxtOran.Control.MinimumSize = new System.Drawing.Size(60, 0);
         }
         private void Form1_Load(object sender, EventArgs e)
         {

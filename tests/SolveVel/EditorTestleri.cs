@@ -40,12 +40,13 @@ namespace Tests.SolveVel
         }
 
         [Fact]
-        public void KaydetVeAc_EtiketVeNesnelerGeriGelirVeCizilir()
+        public void KaydetVeAc_EtiketVeNesnelerKaydedildigiYerdeVeBoyuttaCizilir()
         {
             string dosya = Path.Combine(Path.GetTempPath(), "kaydet_ac_testi.Tlbl");
             frmContainer f = Ekran.YeniEtiket();
             ITasarimDuzenleyici t = f.TasarimDuzenleyici;
-            string cerceveKomutu = null;
+            RectangleF[] once = null;
+            string[] komutlar = null;
             Ekran.Calistir(() =>
             {
                 t.Etiket.Isim = "KAYIT";
@@ -53,41 +54,44 @@ namespace Tests.SolveVel
                 t.Etiket.Degiskenler[3].Kullan = true;
                 t.Etiket.Sayaclar[1].Kullan = true;
                 f.TasarimDuzenleyici.ApplyFormLayout();
-                CSurfaceBox kutu = new CSurfaceBox(t);
-                kutu.Konum = new PointF(20, 20);
-                kutu.Boyut = new SizeF(60, 40);
-                CSurfaceText metin = new CSurfaceText(t);
-                metin.Metin = "Merhaba";
-                metin.Konum = new PointF(100, 30);
-                t.KontrolListesi.Add(kutu);
-                t.KontrolListesi.Add(metin);
-                cerceveKomutu = kutu.GetPrinterCommand();
+                CSurfaceText metin = new CSurfaceText(t) { Metin = "Merhaba", Konum = new PointF(100, 30) };
+                CSurfaceBarcode barkod = new CSurfaceBarcode(t) { Konum = new PointF(20, 100) };
+                CSurfaceBox kutu = new CSurfaceBox(t) { Konum = new PointF(20, 20), Boyut = new SizeF(60, 40) };
+                CSurfaceEllipse elips = new CSurfaceEllipse(t) { Konum = new PointF(150, 90), Boyut = new SizeF(50, 30) };
+                t.KontrolListesi.AddRange(new CSurfaceObject[] { metin, barkod, kutu, elips });
             });
-            Ekran.Baslat(() => f.Kaydet(dosya));
+            Ekran.Resim(t.Editor);
+            Ekran.Calistir(() =>
+            {
+                once = t.KontrolListesi.Select(k => k.Dortgen).ToArray();
+                komutlar = t.KontrolListesi.Select(k => k.GetPrinterCommand()).ToArray();
+            });
+            Assert.NotInRange(Ekran.Calistir(() => t.BuyutmeOrani), 0.99f, 1.01f);
+
+            Ekran.DosyaSec("Kaydetmek için dosya seçin", dosya);
+            Ekran.Baslat(() => Ekran.Tikla(Ekran.Editor, "tbtnKaydet"));
             Assert.Contains("Etiket kaydedildi.", Ekran.MesajiKapat("Bilgi"));
             Ekran.TumEtiketleriKapat();
 
-            frmContainer yeni = null;
-            Ekran.Calistir(() =>
-            {
-                yeni = new frmContainer();
-                ProgramWindows.FAktifDizayn = yeni;
-                yeni.MdiParent = Ekran.Editor;
-                yeni.Show();
-                yeni.Yukle(dosya);
-            });
+            Ekran.DosyaSec("Etiket dosyasını seçin", dosya);
+            Ekran.Baslat(() => Ekran.Tikla(Ekran.Editor, "tbtnAc"));
+            Ekran.Bekle(() => Ekran.Calistir(() => ProgramWindows.FAktifDizayn != null && ProgramWindows.FAktifDizayn.Text == "Etiket {KAYIT}"));
+            frmContainer yeni = ProgramWindows.FAktifDizayn;
             ITasarimDuzenleyici y = yeni.TasarimDuzenleyici;
-            Assert.Equal("Etiket {KAYIT}", Ekran.Calistir(() => yeni.Text));
             Assert.Equal(new Size(400, 240), y.Etiket.EtiketBoyut);
             Assert.True(y.Etiket.Degiskenler[3].Kullan);
             Assert.True(y.Etiket.Sayaclar[1].Kullan);
-            Assert.Equal(new[] { "CSurfaceBox", "CSurfaceText" }, y.KontrolListesi.Select(k => k.GetType().Name));
-            Assert.Equal("Merhaba", ((CSurfaceText)y.KontrolListesi[1]).Metin);
-            Assert.Equal(cerceveKomutu, y.KontrolListesi[0].GetPrinterCommand());
+            Assert.Equal(new[] { "CSurfaceText", "CSurfaceBarcode", "CSurfaceBox", "CSurfaceEllipse" }, y.KontrolListesi.Select(k => k.GetType().Name));
+            Assert.Equal("Merhaba", ((CSurfaceText)y.KontrolListesi[0]).Metin);
+            Assert.Equal(komutlar, Ekran.Calistir(() => y.KontrolListesi.Select(k => k.GetPrinterCommand()).ToArray()));
+            RectangleF[] sonra = Ekran.Calistir(() => y.KontrolListesi.Select(k => k.Dortgen).ToArray());
+            for (int i = 0; i < once.Length; i++)
+                Assert.True(Math.Abs(once[i].X - sonra[i].X) <= 1 && Math.Abs(once[i].Y - sonra[i].Y) <= 1 && Math.Abs(once[i].Width - sonra[i].Width) <= 1 && Math.Abs(once[i].Height - sonra[i].Height) <= 1,
+                    y.KontrolListesi[i].GetType().Name + ": " + once[i] + " yerine " + sonra[i]);
 
             // The frame is drawn in black where it was saved.
             Bitmap b = Ekran.Resim(y.Editor);
-            Point sol = Point.Round(y.KontrolListesi[0].Dortgen.Location);
+            Point sol = Point.Round(sonra[2].Location);
             Color c = b.GetPixel(sol.X, sol.Y + 10);
             Assert.True(c.R < 100 && c.G < 100 && c.B < 100, "çerçeve çizilmedi: " + c);
         }
@@ -97,17 +101,10 @@ namespace Tests.SolveVel
         {
             string dosya = Path.Combine(Path.GetTempPath(), "etiket_degil.Tlbl");
             File.WriteAllText(dosya, "bu bir etiket değil");
-            frmContainer f = null;
-            Ekran.Baslat(() =>
-            {
-                f = new frmContainer();
-                ProgramWindows.FAktifDizayn = f;
-                f.MdiParent = Ekran.Editor;
-                f.Show();
-                f.Yukle(dosya);
-            });
+            Ekran.DosyaSec("Etiket dosyasını seçin", dosya);
+            Ekran.Baslat(() => Ekran.Tikla(Ekran.Editor, "tbtnAc"));
             Assert.NotEmpty(Ekran.MesajiKapat("Yükleme sırasında hata"));
-            Assert.Equal("Etiket {GARMEREX}", Ekran.Calistir(() => f.Text));
+            Assert.Equal("Etiket {GARMEREX}", Ekran.Calistir(() => ProgramWindows.FAktifDizayn.Text));
             Assert.True(Ekran.Calistir(() => Ekran.Editor.Visible));
         }
 
@@ -118,6 +115,7 @@ namespace Tests.SolveVel
             Ekran.Calistir(() => f.TasarimDuzenleyici.pEtiket.EtiketBoyut = new Size(400, 240));
             Ekran.Calistir(() => Ekran.Tikla(Ekran.Editor, "tbtnTamBoyut"));
             Assert.Equal("%100", Ekran.Calistir(() => Ekran.Editor.ttxtOran.Text));
+            Assert.Equal(60, Ekran.Calistir(() => Ekran.Editor.ttxtOran.Width));
             ITasarimDuzenleyici t = f.TasarimDuzenleyici;
             Assert.InRange(Ekran.Calistir(() => t.BuyutmeOrani), 0.99f, 1.0f);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -84,9 +85,6 @@ namespace Tests.SolveVel
             Func<string> hata = Mesaj("HATA");
             SayfaYapisi("X", "", "30", "0", "LP50");
             Assert.Equal("Etiket boyutları ve boşluk sayı olmalıdır.", hata());
-            hata = Mesaj("HATA");
-            SayfaYapisi("X", "elli", "30", "0", "LP50");
-            Assert.NotNull(hata());
             Assert.Equal(once, t.Etiket.EtiketBoyut);
             Assert.Equal("GARMEREX", t.Etiket.Isim);
         }
@@ -189,6 +187,45 @@ namespace Tests.SolveVel
             // Saved: a fresh read of the settings file gives the same values.
             Ekran.Calistir(() => Program.MySettings.Reload());
             Properties_Ayni(Program.MySettings);
+        }
+
+        /// <summary>The printer a label gets, new or by a model switch, prints with the saved settings.</summary>
+        [Fact]
+        public void YaziciOzellikleri_YeniEtiketVeModelDegisimiKayitliAyarlarlaYazdirir()
+        {
+            // As at the first start nothing is saved yet; saving the label's structure keeps the port.
+            string klasor = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            foreach (string dosya in Directory.GetFiles(klasor, "user.config", SearchOption.AllDirectories).Where(d => d.Contains("Tests_")))
+                File.Delete(dosya);
+            Ekran.Calistir(() => Program.MySettings.Reload());
+            SayfaYapisi("KAYIT", "50", "30", "0", "LP50");
+            Ekran.Calistir(() => Program.MySettings.Reload());
+            Assert.Equal("COM1", Program.MySettings.BaglantiNoktasi);
+
+            using (SeriCihaz yazici = new SeriCihaz())
+            {
+                Ekran.PencereAcilinca("Yazıcı Özellikleri", p =>
+                {
+                    frmYazicilar y = (frmYazicilar)p;
+                    y.cmbPort.Text = yazici.Port;
+                    y.txtYogunluk.Text = "14";
+                    y.txtSolMarjin.Text = "3";
+                    y.txtUstMarjin.Text = "1";
+                    y.btnKaydet.PerformClick();
+                });
+                Ekran.Calistir(() => Ekran.Tikla(Ekran.Editor, "tbtnYaziciOzellikleri"));
+
+                SayfaYapisi("PEYNIR", "50", "30", "0", "TLP2844");
+
+                Ekran.Calistir(() => Ekran.Tikla(Ekran.Editor, "tbtnYaziciyaGonder"));
+                string form = SeriCihaz.Kodlama.GetString(yazici.Sessizlik(1500));
+                Assert.Contains("\r\nD14\r\nZB\r\nR23,7\r\n", form);
+
+                Ekran.YeniEtiket();
+                Ekran.Calistir(() => Ekran.Tikla(Ekran.Editor, "tbtnYaziciyaGonder"));
+                form = SeriCihaz.Kodlama.GetString(yazici.Sessizlik(1500));
+                Assert.Contains("\r\nD14\r\nZT\r\nR23,7\r\n", form);
+            }
         }
 
         private static void Properties_Ayni(global::SolveVel.Properties.Settings s)

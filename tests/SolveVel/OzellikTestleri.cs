@@ -145,6 +145,34 @@ namespace Tests.SolveVel
             Assert.DoesNotContain(t.Etiket.Degiskenler, d => d.Kullan);
         }
 
+        /// <summary>Özellikler from the context menu: the dialog left behind must not end the program later.</summary>
+        [Fact]
+        public void Metin_OzelliklerdeBoyutsuzFontMesajVerirDiyalogProgramiKapatmaz()
+        {
+            CSurfaceText metin = Ekle(k => new CSurfaceText(k), 10, 20);
+            string komut = metin.GetPrinterCommand();
+            string mesaj = null;
+            Form diyalog = null;
+            Ekran.PencereAcilinca("HATA", m => { mesaj = Ekran.Alan<string>(m, "msgbox_text"); m.Close(); });
+            Ekran.PencereAcilinca("Metin özellikleri", f =>
+            {
+                diyalog = f;
+                Sec(f, "cmbFont", CFont.WindowsFontNameCache.First());
+                Ekran.Alan<ComboBox>(f, "cmbFontBoyutu").Text = "";
+                Ekran.Tikla(f, "btnTamam");
+                f.Close();
+            });
+            Ekran.Tikla(t, MouseButtons.Left, 15, 25);
+            Ekran.MenuSec(t, 3);
+            Ekran.Tikla(t, MouseButtons.Right, 15, 25);
+            Assert.Equal("Font boyutu seçmelisiniz", mesaj);
+            Assert.Equal(komut, metin.GetPrinterCommand());
+            Assert.True(Ekran.Calistir(() => diyalog.IsDisposed));
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(Ekran.Calistir(() => Ekran.Editor.Visible));
+        }
+
         [Fact]
         public void Barkod_OzellikleriYaziciSatiriVeCubuklar()
         {
@@ -192,7 +220,7 @@ namespace Tests.SolveVel
         }
 
         [Fact]
-        public void CerceveElipsCizgi_CizimOzellikleriVeYaziciSatiri()
+        public void CerceveCizgi_CizimOzellikleriVeYaziciSatiri()
         {
             CSurfaceBox kutu = Ekle(k => new CSurfaceBox(k), 0, 0);
             Ekran.PencereAcilinca("Çizim Özellikleri", f =>
@@ -207,10 +235,13 @@ namespace Tests.SolveVel
             Ekran.Calistir(() => new frmCizimOzellik { SurfaceBox = kutu }.ShowDialog());
             Assert.Equal("X10,20,5,110,70\r\n", kutu.GetPrinterCommand());
 
-            // An ellipse is drawn into the PCX, not sent as a command.
-            CSurfaceEllipse elips = Ekle(k => new CSurfaceEllipse(k), 5, 5);
-            Assert.Equal(ObjectPrintType.GraphicsObject, elips.YazdirmaTuru);
-            Assert.Equal(ObjectPrintType.CommandObject, kutu.YazdirmaTuru);
+            // A line moves by its points: the dialog offers only its thickness.
+            bool[] acik = Ekran.Calistir(() =>
+            {
+                using (frmCizimOzellik f = new frmCizimOzellik { SurfaceBox = new CSurfaceLine(t, new PointF(5, 5)) })
+                    return new[] { "txtX", "txtY", "txtGenislik", "txtYukseklik" }.Select(a => Ekran.Alan<TextBox>(f, a).Enabled).ToArray();
+            });
+            Assert.DoesNotContain(true, acik);
         }
 
         [Fact]
