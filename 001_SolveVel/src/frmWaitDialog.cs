@@ -25,6 +25,10 @@ namespace SolveVel
         {
             try
             {
+                // An abort waits until a finally block ends, so it cannot cut the window's making
+                // in half (Mono's X11 bookkeeping is then left broken for every window).
+                try { }
+                finally { Show(); }
                 Application.Run(this);
                 return DialogResult;
             }

@@ -39,6 +39,12 @@ namespace Tests.SolveVel
             Assert.False(Ekran.Calistir(() => Ekran.Alan<ToolStripItem>(Ekran.Editor, "tbtnKaydet").Enabled || Ekran.Alan<ToolStripItem>(Ekran.Editor, "tbtnYaziciyaGonder").Enabled));
         }
 
+        /// <summary>Each object's drawn rectangle in label dots: the screen rectangle over the zoom.</summary>
+        private static RectangleF[] EtiketUzerinde(ITasarimDuzenleyici t)
+        {
+            return t.KontrolListesi.Select(k => new RectangleF(k.Dortgen.X / t.BuyutmeOrani, k.Dortgen.Y / t.BuyutmeOrani, k.Dortgen.Width / t.BuyutmeOrani, k.Dortgen.Height / t.BuyutmeOrani)).ToArray();
+        }
+
         [Fact]
         public void KaydetVeAc_EtiketVeNesnelerKaydedildigiYerdeVeBoyuttaCizilir()
         {
@@ -63,10 +69,9 @@ namespace Tests.SolveVel
             Ekran.Resim(t.Editor);
             Ekran.Calistir(() =>
             {
-                once = t.KontrolListesi.Select(k => k.Dortgen).ToArray();
+                once = EtiketUzerinde(t);
                 komutlar = t.KontrolListesi.Select(k => k.GetPrinterCommand()).ToArray();
             });
-            Assert.NotInRange(Ekran.Calistir(() => t.BuyutmeOrani), 0.99f, 1.01f);
 
             Ekran.DosyaSec("Kaydetmek için dosya seçin", dosya);
             Ekran.Baslat(() => Ekran.Tikla(Ekran.Editor, "tbtnKaydet"));
@@ -84,14 +89,18 @@ namespace Tests.SolveVel
             Assert.Equal(new[] { "CSurfaceText", "CSurfaceBarcode", "CSurfaceBox", "CSurfaceEllipse" }, y.KontrolListesi.Select(k => k.GetType().Name));
             Assert.Equal("Merhaba", ((CSurfaceText)y.KontrolListesi[0]).Metin);
             Assert.Equal(komutlar, Ekran.Calistir(() => y.KontrolListesi.Select(k => k.GetPrinterCommand()).ToArray()));
-            RectangleF[] sonra = Ekran.Calistir(() => y.KontrolListesi.Select(k => k.Dortgen).ToArray());
+            // Shown at the window's zoom: the label area fits the label, each object its place on it.
+            float oran = Ekran.Calistir(() => y.BuyutmeOrani);
+            Assert.NotInRange(oran, 0.99f, 1.01f);
+            Assert.InRange(Ekran.Calistir(() => y.Editor.Width) - 400 * oran, -1f, 1f);
+            RectangleF[] sonra = Ekran.Calistir(() => EtiketUzerinde(y));
             for (int i = 0; i < once.Length; i++)
-                Assert.True(Math.Abs(once[i].X - sonra[i].X) <= 1 && Math.Abs(once[i].Y - sonra[i].Y) <= 1 && Math.Abs(once[i].Width - sonra[i].Width) <= 1 && Math.Abs(once[i].Height - sonra[i].Height) <= 1,
+                Assert.True(Math.Abs(once[i].X - sonra[i].X) <= 2 && Math.Abs(once[i].Y - sonra[i].Y) <= 2 && Math.Abs(once[i].Width - sonra[i].Width) <= 2 && Math.Abs(once[i].Height - sonra[i].Height) <= 2,
                     y.KontrolListesi[i].GetType().Name + ": " + once[i] + " yerine " + sonra[i]);
 
             // The frame is drawn in black where it was saved.
             Bitmap b = Ekran.Resim(y.Editor);
-            Point sol = Point.Round(sonra[2].Location);
+            Point sol = Point.Round(Ekran.Calistir(() => y.KontrolListesi[2].Dortgen.Location));
             Color c = b.GetPixel(sol.X, sol.Y + 10);
             Assert.True(c.R < 100 && c.G < 100 && c.B < 100, "çerçeve çizilmedi: " + c);
         }
