@@ -358,12 +358,9 @@ namespace SolveVel
         #region Serileştirme Metotları
         public virtual void GetObjectData(SerializationInfo si, StreamingContext cx)
         {
-            // PTR is the address of a GC handle to this object, written as text. The handle is
-            // freed at once, so it only labels the object in the stream and does not keep it
-            // alive.
-            GCHandle h = GCHandle.Alloc(this);
-            sSerializationID = GCHandle.ToIntPtr(h).ToString();
-            h.Free();
+            // PTR labels the object in the stream: a new identifier on each write, so objects
+            // written one after another are never given the same one.
+            sSerializationID = Guid.NewGuid().ToString();
 
             si.AddValue("PTR", sSerializationID);
 

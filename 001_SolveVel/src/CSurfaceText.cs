@@ -135,19 +135,22 @@ namespace SolveVel
         }
         /// <summary>
         /// Changes the font size one point at a time until the measured text meets the box, then
-        /// steps back one point. The ref rectangle is only read, never changed.
+        /// steps back one point. The ref rectangle is only read, never changed. Empty text has no
+        /// size to fit, so its font is kept.
         /// </summary>
         internal Font SiganFontAl(Font f, ref RectangleF sizef, Graphics onPaintGraphics)
         {
+            if (this.Metin.Length == 0)
+                return f;
             RectangleF olculenSize = SolveVel.Genel.ZenreTec.Olcum.KarakterleriOlc(this.Metin, onPaintGraphics, f);
             // Horizontal text: height is compared to height and width to width.
             if (pFont.MetinYon == MetinYonu.Ters || pFont.MetinYon == MetinYonu.Normal)
             {
                 if (olculenSize.Height <= sizef.Height)
                 {
-                    // The growing loop continues while either side still fits, so it stops only
-                    // once both sides are past the box.
-                    while (olculenSize.Height <= sizef.Height || olculenSize.Width <= sizef.Width)
+                    // The growing loop continues while both sides still fit, so it stops as soon
+                    // as either side is past the box.
+                    while (olculenSize.Height <= sizef.Height && olculenSize.Width <= sizef.Width)
                     {
                         f = new Font(f.Name, f.Size + 1, f.Style);
                         olculenSize = SolveVel.Genel.ZenreTec.Olcum.KarakterleriOlc(this.Metin, onPaintGraphics, f);
@@ -172,7 +175,7 @@ namespace SolveVel
                 // height and text height to box width.
                 if (olculenSize.Width <= sizef.Height)
                 {
-                    while (olculenSize.Height <= sizef.Width || olculenSize.Width <= sizef.Height )
+                    while (olculenSize.Height <= sizef.Width && olculenSize.Width <= sizef.Height )
                     {
                         f = new Font(f.Name, f.Size + 1, f.Style);
                         olculenSize = SolveVel.Genel.ZenreTec.Olcum.KarakterleriOlc(this.Metin, onPaintGraphics, f);

@@ -49,7 +49,7 @@ namespace SolveVel
         internal float YaziciDpcm 
         { 
             get { return Genel.ZenreTec.Olcum.CmToInch(YaziciDpi); } 
-            set { YaziciDpcm = value; }
+            set { YaziciDpi = Genel.ZenreTec.Olcum.InchToCm(value); }
         }
 
         internal float YaziciDpmm 

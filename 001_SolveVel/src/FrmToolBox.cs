@@ -23,7 +23,6 @@ namespace SolveVel
             for (int i = 0; i < AracAdlari.Length; i++)
             {
                 IconBox ib = new IconBox();
-                ib.Icon = null;
                 ib.Name = "ib" + AracDurumlari[i];
                 ib.ToolTip = AracAdlari[i];
                 ib.Tag = AracDurumlari[i];

@@ -77,6 +77,8 @@ namespace SolveVel
 						ControlStyles.AllPaintingInWmPaint |
 						ControlStyles.OptimizedDoubleBuffer, true);
 			InitializeComponent();
+			// Until an icon is given, the transparent placeholder of the setter is drawn.
+			Icon = null;
 			ResizeRedraw = true;
 		}
 

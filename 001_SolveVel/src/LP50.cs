@@ -152,14 +152,15 @@ namespace SolveVel
                     if (s.Kullan)
                     {
                         string pm = "";
-                        // Zero and positive steps get "+", so a step of 1 is sent as "+1".
+                        // Zero and positive steps get "+", so a step of 1 is sent as "+1"; the
+                        // sign goes before the step's size, so -2 is sent as "-2".
                         if (s.Adim >= 0)
                             pm = "+";
                         else
                             pm = "-";
                         AddData(string.Format(
                             "{0},{1},{2},{3},\"{4}\"\r\n",
-                            s.ToString(), s.Uzunluk, s.Hizalama.ToString(), pm + s.Adim.ToString(), s.Aciklama));
+                            s.ToString(), s.Uzunluk, s.Hizalama.ToString(), pm + Math.Abs(s.Adim).ToString(), s.Aciklama));
                     }
                 }
 

@@ -203,6 +203,7 @@ namespace SolveVel
         void ITasarimDuzenleyici.Yukle(Stream s)
         {
             BinaryFormatter r = new BinaryFormatter();
+            r.Binder = new EtiketBaglayici();
             this.pEtiket = (Etiket)r.Deserialize(s);
             this.lstSurfaceObject = (List<CSurfaceObject>)r.Deserialize(s);
             ApplyFormLayout();
@@ -224,6 +225,33 @@ namespace SolveVel
             get
             {
                 return lstSurfaceObject;
+            }
+        }
+
+        /// <summary>
+        /// Bir etiket dosyasında yalnız etiketin kendi türleri ile onların alanlarının türleri
+        /// bulunur; dosyadaki başka bir tür açılmadan reddedilir.
+        /// </summary>
+        private sealed class EtiketBaglayici : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] Izinli = { typeof(string), typeof(List<>), typeof(Font), typeof(FontStyle), typeof(GraphicsUnit),
+                typeof(Bitmap), typeof(Size), typeof(SizeF), typeof(PointF) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName);
+                if (t == null || !IzinliMi(t))
+                    throw new System.Runtime.Serialization.SerializationException("Etiket dosyasında beklenmeyen tür: " + typeName);
+                return t;
+            }
+
+            private static bool IzinliMi(Type t)
+            {
+                if (t.IsArray)
+                    return IzinliMi(t.GetElementType());
+                if (t.IsGenericType)
+                    return Array.IndexOf(Izinli, t.GetGenericTypeDefinition()) >= 0 && Array.TrueForAll(t.GetGenericArguments(), IzinliMi);
+                return t.IsPrimitive || t.Assembly == typeof(Etiket).Assembly || Array.IndexOf(Izinli, t) >= 0;
             }
         }
 

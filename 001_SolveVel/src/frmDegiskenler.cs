@@ -201,10 +201,10 @@ using SolveVel.Classes;
                 if (iUzunluk == 0)
                     return;
 
-                // cmbHizalama.Text must name a MetinHizalama member (case is ignored). The on/off
-                // state is taken from the list row.
+                // The selected item names a MetinHizalama member; Text may still hold the previous
+                // item during SelectionChangeCommitted. The on/off state is taken from the list row.
                 tasarimDuzenleyici.Etiket.Degiskenler[iSecilenIndex] 
-                    = new CDegisken(iSecilenIndex, iUzunluk, (MetinHizalama)Enum.Parse(typeof(MetinHizalama), cmbHizalama.Text, true), txtAciklama.Text, lstDegiskenler.Items[iSecilenIndex].Checked);
+                    = new CDegisken(iSecilenIndex, iUzunluk, (MetinHizalama)Enum.Parse(typeof(MetinHizalama), Convert.ToString(cmbHizalama.SelectedItem), true), txtAciklama.Text, lstDegiskenler.Items[iSecilenIndex].Checked);
             }
         }
         private void cmbHizalama_SelectionChangeCommitted(object sender, EventArgs e) {

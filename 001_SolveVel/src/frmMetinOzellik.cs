@@ -79,6 +79,21 @@ namespace SolveVel
             {
                 cmbDegiskenler.Text = pSurfaceText.Degisken.ToString ();
             }
+            else if (pSurfaceText.VeriKaynagi==KontrolVeriTipi.Sayac)
+            {
+                cmbSayac.Text = pSurfaceText.Sayac.ToString();
+            }
+            else if (pSurfaceText.VeriKaynagi==KontrolVeriTipi.Tarih)
+            {
+                // TarihBicimiAl's three two-letter parts, with the separator between them when
+                // there is one; the parts' lists follow the order of TarihBicimleri.
+                string bicim = pSurfaceText.Bicim;
+                int adim = (bicim.Length - 2) / 2;
+                cmbAyrac.Text = adim == 3 ? bicim.Substring(2, 1) : "yok";
+                cmbT1.SelectedIndex = (int)Enum.Parse(typeof(TarihBicimleri), bicim.Substring(0, 2));
+                cmbT2.SelectedIndex = (int)Enum.Parse(typeof(TarihBicimleri), bicim.Substring(adim, 2));
+                cmbT3.SelectedIndex = (int)Enum.Parse(typeof(TarihBicimleri), bicim.Substring(2 * adim, 2));
+            }
 
             if (pSurfaceText.Font.FontTipi==CFont.MetinFontGrubu.Yazici)
             {
@@ -146,6 +161,13 @@ namespace SolveVel
         {
             // Non-fixed text needs a printer font, and a size must be chosen.
             if (!this.FontKontrol()) return;
+            // The position is read before anything is changed, so a wrong X or Y changes nothing.
+            float x, y;
+            if (!float.TryParse(txtX.Text, out x) || !float.TryParse(txtY.Text, out y))
+            {
+                SolveVel.Genel.ZenreTec.ShowErrorMessage("Konum sayı olmalıdır.", "HATA");
+                return;
+            }
 
             // A new CFont is built and only assigned at the end, so the element's font is replaced
             // rather than edited.
@@ -205,9 +227,7 @@ namespace SolveVel
             }
 
             yfont.MetinYon = (MetinYonu)cmbMetinYonu.SelectedItem;
-            // Single.Parse uses the current culture and throws on non-numeric X or Y. By then the
-            // data-source fields above are already written.
-            pSurfaceText.Konum = new PointF(Single.Parse(txtX.Text), Single.Parse(txtY.Text));
+            pSurfaceText.Konum = new PointF(x, y);
             pSurfaceText.Font  = yfont   ;
             Close();
         }

@@ -175,7 +175,7 @@ namespace SolveVel
                 // bilgileri al
                 tasarimDuzenleyici.Etiket.Sayaclar[iSecilenIndex] = new CSayac(iSecilenIndex + 1,
                     u,
-                    (MetinHizalama)Enum.Parse(typeof(MetinHizalama), cmbHizalama.Text, true),
+                    (MetinHizalama)Enum.Parse(typeof(MetinHizalama), Convert.ToString(cmbHizalama.SelectedItem), true),
                     txtAciklama.Text,adim,bas,lstSayaclar.Items[iSecilenIndex].Checked);
             }
         }

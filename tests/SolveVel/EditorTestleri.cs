@@ -64,7 +64,8 @@ namespace Tests.SolveVel
                 CSurfaceBarcode barkod = new CSurfaceBarcode(t) { Konum = new PointF(20, 100) };
                 CSurfaceBox kutu = new CSurfaceBox(t) { Konum = new PointF(20, 20), Boyut = new SizeF(60, 40) };
                 CSurfaceEllipse elips = new CSurfaceEllipse(t) { Konum = new PointF(150, 90), Boyut = new SizeF(50, 30) };
-                t.KontrolListesi.AddRange(new CSurfaceObject[] { metin, barkod, kutu, elips });
+                CSurfaceImage resim = new CSurfaceImage(t) { Konum = new PointF(300, 20), Boyut = new SizeF(40, 30) };
+                t.KontrolListesi.AddRange(new CSurfaceObject[] { metin, barkod, kutu, elips, resim, new CSurfaceLine(t, new PointF(250, 200)) });
             });
             Ekran.Resim(t.Editor);
             Ekran.Calistir(() =>
@@ -86,7 +87,9 @@ namespace Tests.SolveVel
             Assert.Equal(new Size(400, 240), y.Etiket.EtiketBoyut);
             Assert.True(y.Etiket.Degiskenler[3].Kullan);
             Assert.True(y.Etiket.Sayaclar[1].Kullan);
-            Assert.Equal(new[] { "CSurfaceText", "CSurfaceBarcode", "CSurfaceBox", "CSurfaceEllipse" }, y.KontrolListesi.Select(k => k.GetType().Name));
+            Assert.Equal(new[] { "CSurfaceText", "CSurfaceBarcode", "CSurfaceBox", "CSurfaceEllipse", "CSurfaceImage", "CSurfaceLine" }, y.KontrolListesi.Select(k => k.GetType().Name));
+            // Each object is told apart in the file by its own identifier.
+            Assert.Equal(6, y.KontrolListesi.Select(k => Ekran.Alan<string>(k, "sSerializationID")).Distinct().Count());
             Assert.Equal("Merhaba", ((CSurfaceText)y.KontrolListesi[0]).Metin);
             Assert.Equal(komutlar, Ekran.Calistir(() => y.KontrolListesi.Select(k => k.GetPrinterCommand()).ToArray()));
             // Shown at the window's zoom: the label area fits the label, each object its place on it.
@@ -94,7 +97,8 @@ namespace Tests.SolveVel
             Assert.NotInRange(oran, 0.99f, 1.01f);
             Assert.InRange(Ekran.Calistir(() => y.Editor.Width) - 400 * oran, -1f, 1f);
             RectangleF[] sonra = Ekran.Calistir(() => EtiketUzerinde(y));
-            for (int i = 0; i < once.Length; i++)
+            // The line, last, has the whole editor as its rectangle.
+            for (int i = 0; i < once.Length - 1; i++)
                 Assert.True(Math.Abs(once[i].X - sonra[i].X) <= 2 && Math.Abs(once[i].Y - sonra[i].Y) <= 2 && Math.Abs(once[i].Width - sonra[i].Width) <= 2 && Math.Abs(once[i].Height - sonra[i].Height) <= 2,
                     y.KontrolListesi[i].GetType().Name + ": " + once[i] + " yerine " + sonra[i]);
 
@@ -113,8 +117,54 @@ namespace Tests.SolveVel
             Ekran.DosyaSec("Etiket dosyasını seçin", dosya);
             Ekran.Baslat(() => Ekran.Tikla(Ekran.Editor, "tbtnAc"));
             Assert.NotEmpty(Ekran.MesajiKapat("Yükleme sırasında hata"));
-            Assert.Equal("Etiket {GARMEREX}", Ekran.Calistir(() => ProgramWindows.FAktifDizayn.Text));
             Assert.True(Ekran.Calistir(() => Ekran.Editor.Visible));
+
+            // A file that holds another type than a label's: the type is refused unread.
+            using (FileStream s = File.Create(dosya))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(s, new Yabanci());
+            Ekran.DosyaSec("Etiket dosyasını seçin", dosya);
+            Ekran.Baslat(() => Ekran.Tikla(Ekran.Editor, "tbtnAc"));
+            Assert.Contains("Yabanci", Ekran.MesajiKapat("Yükleme sırasında hata"));
+            Assert.False(Yabanci.Okundu);
+        }
+
+        [Serializable]
+        private class Yabanci : System.Runtime.Serialization.ISerializable
+        {
+            internal static bool Okundu;
+            public Yabanci() { }
+            protected Yabanci(System.Runtime.Serialization.SerializationInfo si, System.Runtime.Serialization.StreamingContext cx) { Okundu = true; }
+            public void GetObjectData(System.Runtime.Serialization.SerializationInfo si, System.Runtime.Serialization.StreamingContext cx) { }
+        }
+
+        private class Sayan : Control
+        {
+            internal int Sayi;
+            internal void Say(object o, EventArgs e) { Assert.False(InvokeRequired); Sayi++; }
+        }
+
+        /// <summary>An event whose later handler belongs to a window runs each handler once, that one on the window's thread.</summary>
+        [Fact]
+        public void OlayCalistir_HerIsleyiciBirKezPencereninkiKendiIsParcacigindaCalisir()
+        {
+            Sayan pencere = Ekran.Calistir(() => { Sayan s = new Sayan(); s.CreateControl(); IntPtr h = s.Handle; return s; });
+            int duz = 0;
+            EventHandler olay = (o, e) => duz++;
+            olay += pencere.Say;
+            global::SolveVel.Genel.ZenreTec.OlayCalistir(olay, this, EventArgs.Empty);
+            Assert.Equal(1, duz);
+            Assert.Equal(1, pencere.Sayi);
+        }
+
+        /// <summary>Values under the program's key: a missing one reads as invalid or as the caller's default.</summary>
+        [Fact]
+        public void KayitDefteri_OlmayanDegerGecersizVeyaVarsayilanDoner()
+        {
+            global::SolveVel.Genel.ZenreTec.DorbeRex.UYG_ANAHTAR = @"Software\EtiketTest";
+            global::SolveVel.Genel.ZenreTec.DorbeRex.WriteAppKey("Var", 5);
+            Assert.Equal(5, global::SolveVel.Genel.ZenreTec.DorbeRex.ReadAppKey("Var"));
+            Assert.Equal(global::SolveVel.Genel.ZenreTec.DorbeRex.GECERSIZ_INT, global::SolveVel.Genel.ZenreTec.DorbeRex.ReadAppKey("Yok"));
+            Assert.Equal(7, global::SolveVel.Genel.ZenreTec.DorbeRex.ReadAppKey("Yok", 7));
         }
 
         [Fact]

@@ -183,6 +183,9 @@ namespace Tests.SolveVel
             Properties_Ayni(Program.MySettings);
             CYazici yazici = t.Etiket.Yazici;
             Assert.Equal(new object[] { 300f, 12, 2, 3 }, new object[] { yazici.YaziciDpi, yazici.YazdirmaYogunlugu, yazici.SolMarjin, yazici.UstMarjin });
+            // Dots per millimetre set the resolution in dots per inch: 8 dots/mm is 203.2 dpi.
+            yazici.YaziciDpmm = 8;
+            Assert.Equal(203.2f, yazici.YaziciDpi, 3);
 
             // Saved: a fresh read of the settings file gives the same values.
             Ekran.Calistir(() => Program.MySettings.Reload());

@@ -105,6 +105,9 @@ namespace Tests.SolveVel
             });
             Assert.True(t.Etiket.Sayaclar[2].Kullan);
             Assert.EndsWith(",C3\r\n", metin.GetPrinterCommand());
+            // Opened again and closed with Tamam, the dialog keeps the counter.
+            MetinOzellik(metin, f => { });
+            Assert.EndsWith(",C3\r\n", metin.GetPrinterCommand());
 
             MetinOzellik(metin, f =>
             {
@@ -118,6 +121,8 @@ namespace Tests.SolveVel
             });
             Assert.Equal("TDy4.mn.dd\r\nA30,40,0,3,2,1,N,TD\r\n", metin.GetPrinterCommand());
             Assert.Equal(DateTime.Now.ToString("yyyy.MM.dd"), metin.Metin);
+            MetinOzellik(metin, f => { });
+            Assert.Equal("TDy4.mn.dd\r\nA30,40,0,3,2,1,N,TD\r\n", metin.GetPrinterCommand());
 
             MetinOzellik(metin, f =>
             {
@@ -143,6 +148,18 @@ namespace Tests.SolveVel
             Assert.Equal("Bu tipte bir metin için yazıcı fontu kullanmalısınız", mesaj);
             Assert.Equal(komut, metin.GetPrinterCommand());
             Assert.DoesNotContain(t.Etiket.Degiskenler, d => d.Kullan);
+
+            // A position that is not a number changes nothing, not even the counter taken.
+            Ekran.PencereAcilinca("HATA", m => { mesaj = Ekran.Alan<string>(m, "msgbox_text"); m.Close(); });
+            MetinOzellik(metin, f =>
+            {
+                Sec(f, "cmbVeriKaynagi", "Sayac");
+                Ekran.Alan<ComboBox>(f, "cmbSayac").SelectedIndex = 3;
+                Ekran.Alan<TextBox>(f, "txtX").Text = "a";
+            });
+            Assert.Equal("Konum sayı olmalıdır.", mesaj);
+            Assert.Equal(komut, metin.GetPrinterCommand());
+            Assert.False(t.Etiket.Sayaclar[3].Kullan);
         }
 
         /// <summary>Özellikler from the context menu: the dialog left behind must not end the program later.</summary>
@@ -171,6 +188,33 @@ namespace Tests.SolveVel
             GC.Collect();
             GC.WaitForPendingFinalizers();
             Assert.True(Ekran.Calistir(() => Ekran.Editor.Visible));
+        }
+
+        /// <summary>The screen font grows or shrinks until the text meets its box, whichever side it meets first.</summary>
+        [Fact]
+        public void Metin_EkranFontuKutuyaSigarBosMetinleDiyalogKapanir()
+        {
+            CSurfaceText metin = Ekle(k => new CSurfaceText(k) { Metin = "Deneme" }, 10, 20);
+            Ekran.Calistir(() =>
+            {
+                using (Graphics g = Graphics.FromHwnd(t.Editor.Handle))
+                {
+                    Font f = new Font(CFont.WindowsFontNameCache.First(), 10);
+                    RectangleF olcu = global::SolveVel.Genel.ZenreTec.Olcum.KarakterleriOlc("Deneme", g, f);
+                    foreach (MetinYonu yon in new[] { MetinYonu.Normal, MetinYonu.Dik })
+                    {
+                        metin.Font.MetinYon = yon;
+                        // Only the text's height limits the box: it is ten times as long as the text.
+                        SizeF sinir = new SizeF(olcu.Width * 10, olcu.Height * 2);
+                        RectangleF kutu = new RectangleF(PointF.Empty, yon == MetinYonu.Normal ? sinir : new SizeF(sinir.Height, sinir.Width));
+                        RectangleF sigan = global::SolveVel.Genel.ZenreTec.Olcum.KarakterleriOlc("Deneme", g, metin.SiganFontAl(f, ref kutu, g));
+                        Assert.True(sigan.Width <= sinir.Width && sigan.Height <= sinir.Height && sigan.Height > olcu.Height, yon + ": " + sigan.Size + " kutu " + sinir);
+                    }
+                    metin.Font.MetinYon = MetinYonu.Normal;
+                }
+            });
+            MetinOzellik(metin, f => Ekran.Alan<TextBox>(f, "txtMetin").Text = "");
+            Assert.Equal("A10,20,0,4,1,1,N,\"\"\r\n", metin.GetPrinterCommand());
         }
 
         [Fact]

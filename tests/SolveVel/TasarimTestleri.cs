@@ -56,6 +56,8 @@ namespace Tests.SolveVel
             }
             // The frame takes the dragged rectangle.
             Assert.Equal(new RectangleF(10, 90, 80, 30), t.KontrolListesi[2].Dortgen);
+            // The tool icons are painted before any art is given to them.
+            Ekran.Resim(ProgramWindows.Ftool.Araclar[0]);
         }
 
         [Fact]

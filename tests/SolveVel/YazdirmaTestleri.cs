@@ -30,6 +30,7 @@ namespace Tests.SolveVel
                 t.Etiket.EtiketBoyut = new Size(400, 240);
                 t.Etiket.Degiskenler[1].Kullan = true;
                 t.Etiket.Sayaclar[1].Kullan = true;
+                t.Etiket.Sayaclar[2] = new global::SolveVel.Classes.CSayac(3, 4, MetinHizalama.R, "Geri", -2, 50, true);
                 CSurfaceText metin = new CSurfaceText(t);
                 metin.Konum = new PointF(10, 10);
                 CSurfaceBox kutu = new CSurfaceBox(t);
@@ -99,7 +100,7 @@ namespace Tests.SolveVel
         private byte[] Lp50Beklenen()
         {
             StringBuilder s = new StringBuilder("N\r\nFK\"TEST\"\r\nFS\"TEST\"\r\nI10\r\nQ240,0\r\nD10\r\nZT\r\nR0,0\r\n");
-            s.Append("V01,10,N,\"V01\"\r\nC2,10,N,+1,\"C2\"\r\n");
+            s.Append("V01,10,N,\"V01\"\r\nC2,10,N,+1,\"C2\"\r\nC3,4,R,-2,\"Geri\"\r\n");
             s.Append(t.KontrolListesi[0].GetPrinterCommand()).Append(t.KontrolListesi[1].GetPrinterCommand());
             byte[] pcx = Pcx();
             s.AppendFormat("GG0,0,\"RTEST\"\r\nFE\r\nFR\"TEST\"\r\nGK\"RTEST\"\r\nGM\"RTEST\"{0}\n", pcx.Length);
@@ -218,11 +219,15 @@ namespace Tests.SolveVel
         [Fact]
         public void Indikator_FormNoSorulurBloklarCerceveliGiderHerBiriOkIleCevaplanir()
         {
-            string formHatasi = null;
-            Ekran.PencereAcilinca("Hata", m => { formHatasi = Ekran.Alan<string>(m, "msgbox_text"); m.Close(); });
+            List<string> formHatalari = new List<string>();
+            Action hataOku = () => Ekran.PencereAcilinca("Hata", m => { formHatalari.Add(Ekran.Alan<string>(m, "msgbox_text")); m.Close(); });
+            hataOku();
             Ekran.PencereAcilinca("Form numarasını girin", r =>
             {
                 Ekran.Alan<TextBox>(r, "noTextBox1").Text = "7";
+                Ekran.Tikla(r, "btnTamam");
+                hataOku();
+                Ekran.Alan<TextBox>(r, "noTextBox1").Text = "x";
                 Ekran.Tikla(r, "btnTamam");
                 Ekran.PencereAcilinca("Form numarasını girin", r2 =>
                 {
@@ -235,7 +240,7 @@ namespace Tests.SolveVel
                 indikator.Cevap = m => "OK\r\n";
                 Ayarla(indikator.Port, true);
                 Gonder(indikator);
-                Assert.Equal("Girilen değer 1-5 arası sayı olmalıdır.", formHatasi);
+                Assert.Equal(new[] { "Girilen değer 1-5 arası sayı olmalıdır.", "Girilen değer 1-5 arası sayı olmalıdır." }, formHatalari);
 
                 List<byte[]> mesajlar = indikator.Mesajlar;
                 Assert.Equal("FORMYUKLEFORM=3.0\r\n", SeriCihaz.Kodlama.GetString(mesajlar[0]));

@@ -19,8 +19,9 @@ namespace SolveVel.Form_Classes
 
         private void btnTamam_Click(object sender, EventArgs e)
         {
-            // MaxLength is 1, so the text is one character and must be 1 to 5.
-            if (string.IsNullOrEmpty(noTextBox1.Text) || ((int.Parse(noTextBox1.Text) < 1 ) || (int.Parse(noTextBox1.Text) > 5 ))) {
+            // MaxLength is 1, so the text is one character and must be a digit from 1 to 5.
+            int no;
+            if (!int.TryParse(noTextBox1.Text, out no) || ((no < 1 ) || (no > 5 ))) {
                 ZenreTec.ShowErrorMessage("Girilen değer 1-5 arası sayı olmalıdır.", "Hata");
                 return;
             }

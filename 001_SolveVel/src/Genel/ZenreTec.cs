@@ -90,8 +90,8 @@ namespace SolveVel.Genel
 			}
 			Delegate olay = (Delegate)ev;
 			ISynchronizeInvoke senkron;
-			// On the first target that needs marshalling, the whole event delegate is invoked on
-			// that target's thread and the loop ends. Exceptions from handlers are swallowed.
+			// Each handler whose target needs marshalling is invoked alone on that target's thread;
+			// the others run here. Exceptions from handlers are swallowed.
 			foreach (Delegate temsilci in olay.GetInvocationList())
 			{
 				senkron = temsilci.Target as ISynchronizeInvoke;
@@ -99,8 +99,8 @@ namespace SolveVel.Genel
 				{
 					if (senkron != null && senkron.InvokeRequired)
 					{
-						senkron.Invoke(olay, new object[] { o, e });
-						break;
+						senkron.Invoke(temsilci, new object[] { o, e });
+						continue;
 					}
 					temsilci.DynamicInvoke(new object[] { o, e });
 				}
@@ -199,11 +199,10 @@ namespace SolveVel.Genel
 						throw new ArgumentNullException(UYG_ANAHTAR, "Değişkene değer atamalısınız.");
 					}
 					string yol = Registry.CurrentUser.ToString() + "\\" + UYG_ANAHTAR;
-					// GetValue returns null only when the key is missing. If the key exists but
-					// the value does not, the default 0 comes back instead of GECERSIZ_INT. A
-					// non-int value makes the cast throw, which is reported and yields
-					// GECERSIZ_INT.
-					object deger = Registry.GetValue(yol, ValueName, 0);
+					// GetValue returns null when the key or the value is missing, which yields
+					// GECERSIZ_INT. A non-int value makes the cast throw, which is reported and
+					// yields GECERSIZ_INT.
+					object deger = Registry.GetValue(yol, ValueName, null);
 					if (deger == null)
 					{
 						return GECERSIZ_INT;
@@ -226,8 +225,8 @@ namespace SolveVel.Genel
 						throw new ArgumentNullException(UYG_ANAHTAR, "Değişkene değer atamalısınız.");
 					}
 					string yol = Registry.CurrentUser.ToString() + "\\" + UYG_ANAHTAR;
-					// As above, a missing value under an existing key returns 0, not varsayilan.
-					object deger = Registry.GetValue(yol, ValueName, 0);
+					// As above, a missing key or value returns varsayilan.
+					object deger = Registry.GetValue(yol, ValueName, null);
 					if (deger == null)
 					{
 						return varsayilan;
