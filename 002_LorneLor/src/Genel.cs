@@ -26,18 +26,16 @@ namespace LorneLor
                 ISynchronizeInvoke synhronizer = eee.Target as ISynchronizeInvoke;
                 try
                 {
-                    // The marshalled call sends the whole delegate, not just this entry, and the
-                    // return stops the loop, so any later handlers run only through that one call.
+                    // The marshalled call sends just this entry, and the loop goes on to the
+                    // later handlers.
                     if ((synhronizer != null) && (synhronizer.InvokeRequired))
                     {
-                        // A null first target skips the marshalled call, yet the method still
-                        // returns.
-                        if (ee.Target != null)
+                        if (eee.Target != null)
                         {
                             object[] paramArray = new object[] { o, e };
-                            synhronizer.Invoke(ee, paramArray);
+                            synhronizer.Invoke(eee, paramArray);
                         }
-                        return;
+                        continue;
                     }
                     object[] paramArray2 = new object[] { o, e };
                     eee.DynamicInvoke(paramArray2);

@@ -86,7 +86,7 @@ namespace Tests.LorneLor
         [Fact]
         public void UrunListesi_EkleDuzenleSilVeriSaglayiciyaGider()
         {
-            ObservableCollection<ProductUIObject> urunler = new ObservableCollection<ProductUIObject>();
+            ObservableCollection<ProductUIObject> urunler = new global::LorneLor.Classes.UI.ObservableCollectionEx<ProductUIObject>();
             KayitTutan saglayici = new KayitTutan();
             new DataCollectionHelper<ProductUIObject>(urunler, saglayici);
             ProductUIObject urun = new ProductUIObject { Isim = "Peynir" };
@@ -95,6 +95,28 @@ namespace Tests.LorneLor
             urun.EndEdit();
             urunler.Remove(urun);
             Assert.Equal(new[] { "ekle Peynir", "güncelle Kaşar", "sil Kaşar" }, saglayici.Islemler);
+
+            // A row put in another's place, and a cleared list, reach the provider too.
+            saglayici.Islemler.Clear();
+            urunler.Add(new ProductUIObject { Isim = "Lor" });
+            urunler[0] = new ProductUIObject { Isim = "Tulum" };
+            urunler.Add(new ProductUIObject { Isim = "Çökelek" });
+            urunler.Clear();
+            Assert.Equal(new[] { "ekle Lor", "ekle Tulum", "sil Lor", "ekle Çökelek", "sil Çökelek", "sil Tulum" }, saglayici.Islemler);
+            Assert.Empty(urunler);
+        }
+
+        /// <summary>An event whose later handler belongs to a window runs each handler once, that one on the window's thread.</summary>
+        [Fact]
+        public void OlayCalistir_HerIsleyiciBirKezPencereninkiKendiIsParcacigindaCalisir()
+        {
+            Sayan pencere = Sayan.Yeni();
+            int duz = 0;
+            EventHandler olay = (o, e) => duz++;
+            olay += pencere.Say;
+            global::LorneLor.Genel.OlayCalistir(olay, this, EventArgs.Empty);
+            Assert.Equal(1, duz);
+            Assert.Equal(1, pencere.Sayi);
         }
 
         /// <summary>App.xaml is not loaded from markup, so StartupUri is resolved from the root.</summary>

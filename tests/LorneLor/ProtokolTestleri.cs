@@ -70,12 +70,21 @@ namespace Tests.LorneLor
                 terazi.Mesajlar);
         }
 
+        /// <summary>The code frmTusgonder holds for a key goes as its byte; program keys run P1 0x47, P2 0x57 and so down to P15 0x40.</summary>
         [Fact]
         public void TusGonder_TusKoduKendiBaytiOlarakGider()
         {
-            ManageableThread t = Calistir(Protocol.SendKey, "0x21");
+            string[] kodlar;
+            using (global::LorneLor.Controls.frmTusgonder f = new global::LorneLor.Controls.frmTusgonder())
+            {
+                object[] tuslar = Ekran.Alan<System.Windows.Forms.ComboBox>(f, "cmbTus").Items.Cast<object>().ToArray();
+                kodlar = Enumerable.Range(1, 15).Select(n => tuslar.Where(i => i.ToString() == "Key_P" + n).Select(i => Ekran.Alan<string>(i, "Code")).SingleOrDefault()).ToArray();
+            }
+            Assert.Equal(Enumerable.Range(1, 15).Select(n => "0x" + (n % 2 == 1 ? 0x47 - n / 2 : 0x57 - (n / 2 - 1)).ToString("X2")), kodlar);
+
+            ManageableThread t = Calistir(Protocol.SendKey, kodlar[5]);
             Assert.False(t.Context.HasError, t.FeedBack);
-            Assert.Equal(new[] { Encoding.ASCII.GetBytes("TUSGONDER\r\n"), Cerceve(new byte[] { 0x21 }) }, terazi.Mesajlar);
+            Assert.Equal(new[] { Encoding.ASCII.GetBytes("TUSGONDER\r\n"), Cerceve(new byte[] { 0x55 }) }, terazi.Mesajlar);
         }
 
         [Fact]

@@ -9,6 +9,14 @@ using Xunit;
 
 namespace Tests.SolveVel
 {
+    /// <summary>A window that counts the calls it takes on its own thread.</summary>
+    internal class Sayan : Control
+    {
+        internal int Sayi;
+        internal void Say(object o, EventArgs e) { Assert.False(InvokeRequired); Sayi++; }
+        internal static Sayan Yeni() { return Ekran.Calistir(() => { Sayan s = new Sayan(); IntPtr h = s.Handle; return s; }); }
+    }
+
     public class EditorTestleri : IDisposable
     {
         public void Dispose()
@@ -137,17 +145,11 @@ namespace Tests.SolveVel
             public void GetObjectData(System.Runtime.Serialization.SerializationInfo si, System.Runtime.Serialization.StreamingContext cx) { }
         }
 
-        private class Sayan : Control
-        {
-            internal int Sayi;
-            internal void Say(object o, EventArgs e) { Assert.False(InvokeRequired); Sayi++; }
-        }
-
         /// <summary>An event whose later handler belongs to a window runs each handler once, that one on the window's thread.</summary>
         [Fact]
         public void OlayCalistir_HerIsleyiciBirKezPencereninkiKendiIsParcacigindaCalisir()
         {
-            Sayan pencere = Ekran.Calistir(() => { Sayan s = new Sayan(); s.CreateControl(); IntPtr h = s.Handle; return s; });
+            Sayan pencere = Sayan.Yeni();
             int duz = 0;
             EventHandler olay = (o, e) => duz++;
             olay += pencere.Say;

@@ -69,13 +69,14 @@ namespace LorneLor.Communication
         }
 
         /// <summary>
-        /// Only Close clears com. After Dispose, Open still sees com set and creates no new port.
+        /// Like Close, Dispose clears com, so the next Open builds a new port.
         /// </summary>
         void Dispose(bool disposing)
         {
             if (disposing && com != null)
             {
                 com.Dispose();
+                com = null;
             }
         }
 

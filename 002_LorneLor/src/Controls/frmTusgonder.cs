@@ -49,9 +49,10 @@ namespace LorneLor.Controls
 
             keys.Add("Key_P3", "0x46");
             keys.Add("Key_P4", "0x56");
-            keys.Add("Key_P5", "0x44");
-            keys.Add("Key_P7", "0x45");
-            keys.Add("Key_P8", "0x55");
+            keys.Add("Key_P5", "0x45");
+            keys.Add("Key_P6", "0x55");
+            keys.Add("Key_P7", "0x44");
+            keys.Add("Key_P8", "0x54");
 
             keys.Add("Key_P9", "0x43");
             keys.Add("Key_P10", "0x53");

@@ -8,8 +8,8 @@ using LorneLor.Interfaces;
 namespace LorneLor.Data
 {
     /// <summary>
-    /// Keeps the data provider in step with an observable collection; only Add and Remove are
-    /// forwarded, so Replace, Move and Reset reach the provider never.
+    /// Keeps the data provider in step with an observable collection: Add and Remove are
+    /// forwarded, and Replace as both; Move changes no row.
     /// </summary>
     class DataCollectionHelper<T> where T : UIObject
     {
@@ -30,7 +30,7 @@ namespace LorneLor.Data
         {
             try
             {
-                if (e.Action == NotifyCollectionChangedAction.Add)
+                if (e.Action == NotifyCollectionChangedAction.Add || e.Action == NotifyCollectionChangedAction.Replace)
                 {
                     foreach (T item in e.NewItems)
                     {
@@ -40,7 +40,7 @@ namespace LorneLor.Data
                         item.ItemEndEdit += new UIObject.ItemEndEditEventHandler(provider.UIObject_ItemEndEdit);
                     }
                 }
-                else if (e.Action == NotifyCollectionChangedAction.Remove)
+                if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Replace)
                 {
                     foreach (T item in e.OldItems)
                     {

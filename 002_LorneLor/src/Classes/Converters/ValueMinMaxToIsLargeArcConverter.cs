@@ -13,22 +13,24 @@ namespace LorneLor.Classes.Converters
         {
             try
             {
-                // With fewer than three bindings, 0 is returned instead of a bool.
+                // With fewer than three bindings the arc is not large.
                 if (values.Count() < 3)
-                    return 0;
+                    return false;
 
-                // Unboxing needs boxed doubles exactly; an int or unset value throws and yields 0.
+                // Unboxing needs boxed doubles exactly; an int or unset value throws and yields
+                // false.
                 double min = (double)values[0];
                 double val = (double)values[1];
                 double max = (double)values[2];
 
-                // Example: min 10, val 85, max 100 gives 20 >= 15, so true.
-                return (min * 2) >= (max - val);
+                // The arc is large once the value passes the middle of the range. Example: min 10,
+                // val 85, max 100 gives 170 >= 110, so true.
+                return (val * 2) >= (max + min);
 
             }
             catch (Exception)
             {
-                return 0;
+                return false;
             }
         }
 

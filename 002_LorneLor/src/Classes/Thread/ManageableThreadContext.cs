@@ -70,9 +70,10 @@ namespace LorneLor.Classes.Thread
             set
             {
                 error = value;
-                if (errorOccured != null)
+                EventHandler olay = errorOccured;
+                if (olay != null)
                 {
-                    errorOccured(this, new EventArgs());
+                    olay(this, new EventArgs());
                 }
             }
         }
@@ -84,9 +85,10 @@ namespace LorneLor.Classes.Thread
             set
             {
                 feedback = value;
-                if (feedbackChanged != null)
+                EventHandler olay = feedbackChanged;
+                if (olay != null)
                 {
-                    feedbackChanged(this, new EventArgs());
+                    olay(this, new EventArgs());
                 }
             }
         }

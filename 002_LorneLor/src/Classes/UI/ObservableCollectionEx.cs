@@ -18,6 +18,14 @@ namespace LorneLor.Classes.UI
         public ObservableCollectionEx() : base() { }
         public ObservableCollectionEx(IEnumerable<T> collection) : base(collection) { }
 
+        // Clear raises Reset, which names no item; the items leave one by one so each
+        // subscriber is told which ones left.
+        protected override void ClearItems()
+        {
+            while (Count > 0)
+                RemoveAt(Count - 1);
+        }
+
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             // BlockReentrancy makes the collection throw if a handler tries to change it while

@@ -15,15 +15,15 @@ namespace LorneLor.Classes.Validation
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
             ValidationResult result = new ValidationResult(true, null);
-            // A null value is marked invalid here, but the int check below still runs and casts
-            // it, so null with DataType int throws.
+            // A null value is marked invalid here, and the int check below is left for other
+            // values.
             if (value == null)
             {
                 result = new ValidationResult(false, this.ErrorMessage);
             }
             // ExceptionValue is parsed on every call; a value that is not an integer makes
             // int.Parse throw rather than fail validation.
-            if ((this.DataType != null) && (this.DataType == typeof(int)))
+            else if ((this.DataType != null) && (this.DataType == typeof(int)))
             {
                 int num = int.Parse(this.ExceptionValue);
                 if (((int) value) == num)
@@ -54,24 +54,25 @@ namespace LorneLor.Classes.Validation
             string str;
             string str2;
             ValidationResult result = new ValidationResult(true, null);
-            // Null fails only when a Minimum is set, yet the later casts still run on it if
-            // DataType is set.
+            // Null fails only when a Minimum is set; the bounds below are compared only with a
+            // value.
             if ((value == null) && !string.IsNullOrEmpty(this.Minimum))
             {
                 result = new ValidationResult(false, this.MinimumErrorMessage);
             }
-            if (this.DataType != null)
+            if ((this.DataType != null) && (value != null))
             {
                 // Bounds must be written with '.' as the decimal mark regardless of culture; a
-                // comma after the first character throws instead of failing validation.
-                if ((this.Maximum.IndexOf(',') > 0) || (this.Minimum.IndexOf(',') > 0))
+                // comma after the first character throws instead of failing validation. Either
+                // bound may be left unset.
+                if (((this.Maximum ?? "").IndexOf(',') > 0) || ((this.Minimum ?? "").IndexOf(',') > 0))
                 {
                     throw new Exception("Maksimum ve minimum içinde ',' karakteri yerine '.' karakteri kullanılmalı");
                 }
                 // Bounds are normalised to the culture's decimal mark before parsing with that
                 // culture, so "2.5" parses under a comma culture too.
-                str = Genel.Localization.ValidateDecimalCharacter(this.Maximum, '.', cultureInfo);
-                str2 = Genel.Localization.ValidateDecimalCharacter(this.Minimum, '.', cultureInfo);
+                str = Genel.Localization.ValidateDecimalCharacter(this.Maximum ?? "", '.', cultureInfo);
+                str2 = Genel.Localization.ValidateDecimalCharacter(this.Minimum ?? "", '.', cultureInfo);
                 if (!string.IsNullOrEmpty(this.Maximum))
                 {
                     if (this.DataType == typeof(double))

@@ -137,7 +137,7 @@ namespace LorneLor.Data.DataAccessLayer
                 //Incremental ID için 2 tablo update yapıyoruz
                 OleDbConnection con = UrunAdp.Connection;
                 // The connection is opened by hand and left open so the identity query below runs
-                // in the same session as the insert.
+                // in the same session as the insert; it is closed once the ID is read.
                 if (con.State == ConnectionState.Closed)
                     con.Open();
 
@@ -152,6 +152,7 @@ namespace LorneLor.Data.DataAccessLayer
                 // The direct cast to int assumes an integer identity column. Any other scalar
                 // type, or a DBNull, throws InvalidCastException here.
                 int newID = (int)cmd.ExecuteScalar();
+                con.Close();
                 // Only the caller's object gets the new ID. The dataset row keeps whatever key it
                 // had before the insert.
                 prod.ID = newID;
@@ -176,6 +177,7 @@ namespace LorneLor.Data.DataAccessLayer
 
                 OleDbCommand cmd = new OleDbCommand("SELECT @@IDENTITY", con);
                 int newID = (int)cmd.ExecuteScalar();
+                con.Close();
                 scale.Id = newID;
             }
             //This is etiket.
@@ -197,6 +199,7 @@ namespace LorneLor.Data.DataAccessLayer
 
                 OleDbCommand cmd = new OleDbCommand("SELECT @@IDENTITY", con);
                 int newID = (int)cmd.ExecuteScalar();
+                con.Close();
                 label.Id = newID;
             }
             //This is Settings. 
@@ -218,6 +221,7 @@ namespace LorneLor.Data.DataAccessLayer
 
                 OleDbCommand cmd = new OleDbCommand("SELECT @@IDENTITY", con);
                 int newID = (int)cmd.ExecuteScalar();
+                con.Close();
                 set.Id = newID;
             }
             //This is Alibis. 
@@ -239,6 +243,7 @@ namespace LorneLor.Data.DataAccessLayer
 
                 OleDbCommand cmd = new OleDbCommand("SELECT @@IDENTITY", con);
                 int newID = (int)cmd.ExecuteScalar();
+                con.Close();
                 alibi.Id = newID;
             }
             else
@@ -420,6 +425,8 @@ namespace LorneLor.Data.DataAccessLayer
                 cmd.CommandType = CommandType.Text;
                 cmd.Connection = AlibiAdp.Connection;
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
+                AlibiAdp.Connection.Close();
             }
             else
                 throw new NotImplementedException("DBLayer.DeleteTable() bu tabloyu silemez.");
