@@ -216,14 +216,18 @@ namespace SolveVel
 			{
 				while (f.Height <= Height)
 				{
-					f = new Font(f.Name, f.Size + 1, f.Style);
+					Font eski = f;
+					f = new Font(eski.Name, eski.Size + 1, eski.Style);
+					eski.Dispose();
 				}
 			}
 			else
 			{
 				while (f.Height > Height)
 				{
-					f = new Font(f.Name, f.Size - 1, f.Style);
+					Font eski = f;
+					f = new Font(eski.Name, eski.Size - 1, eski.Style);
+					eski.Dispose();
 				}
 			}
 			return f;

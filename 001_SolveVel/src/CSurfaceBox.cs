@@ -296,11 +296,11 @@ namespace SolveVel
                 this.pOncekiFareKonumu = e.Location;
                 if (this.TumuDisarida == false)
                 {
-                    // The path is widened by the pen width before its bounds are read, so the
-                    // outline and the handles fall inside the invalidated area.
-                    this.pthDrawing.Widen(new Pen(Brushes.Black, 5));
-                    this.cContainer.Editor.Invalidate(Rectangle.Ceiling(this.pthDrawing.GetBounds()));
-                    this.pthDrawing.Widen(new Pen(Brushes.Black, -5));
+                    // The bounds are read as if the path were drawn with a 5 px pen, so the
+                    // outline and the handles fall inside the invalidated area; the path itself
+                    // is left as it is.
+                    using (Pen kalem = new Pen(Brushes.Black, 5))
+                        this.cContainer.Editor.Invalidate(Rectangle.Ceiling(this.pthDrawing.GetBounds(null, kalem)));
                 }
                 this.GercekBoyutHesapla();
             }
@@ -361,12 +361,15 @@ namespace SolveVel
                         this.Konum = p;
                         break;
                 }
+                // A handle dragged past the opposite edge leaves the box at its MinSize.
+                this.Boyut = this.rctGorunenDortgen.Size;
                 // The stored mouse position is updated only after the size change has been
                 // applied, so the next move event yields only the fresh delta.
                 this.pOncekiFareKonumu = e.Location;
-                this.pthDrawing.Widen(new Pen(Color.Black, 5));
-                this.cContainer.Editor.Invalidate(Rectangle.Ceiling(this.pthDrawing.GetBounds()), true);
-                this.pthDrawing.Widen(new Pen(Color.Black, -5));
+                // The old outline and the new box are both repainted.
+                using (Pen kalem = new Pen(Color.Black, 5))
+                    this.cContainer.Editor.Invalidate(Rectangle.Ceiling(this.pthDrawing.GetBounds(null, kalem)), true);
+                this.cContainer.Editor.Invalidate(Rectangle.Ceiling(RectangleF.Inflate(this.rctGorunenDortgen, 5, 5)), true);
                 this.GercekBoyutHesapla();
             }
         }
@@ -434,7 +437,8 @@ namespace SolveVel
             }
             else if (this.bSecili && this.bCanBeResized)
             {
-                g.DrawPath(new Pen(Brushes.CadetBlue, 2), pthDrawing);
+                using (Pen kalem = new Pen(Brushes.CadetBlue, 2))
+                    g.DrawPath(kalem, pthDrawing);
             }
             else if (this.bSecili && !this.bCanBeResized)
             {
@@ -443,7 +447,8 @@ namespace SolveVel
             }
             else
             {
-                g.DrawPath(new Pen(Brushes.Black, this.pCizgiKalinligi), pthDrawing);
+                using (Pen kalem = new Pen(Brushes.Black, this.pCizgiKalinligi))
+                    g.DrawPath(kalem, pthDrawing);
             }
 
         }
@@ -455,7 +460,8 @@ namespace SolveVel
         {
                 // Printer output uses the unzoomed rectangle and draws only when the frame is on.
                 if (this.bCerceve)
-                    g.DrawRectangle(new Pen(Brushes.Black, this.pCizgiKalinligi), Rectangle.Ceiling(this.rctGercekDortgen));
+                    using (Pen kalem = new Pen(Brushes.Black, this.pCizgiKalinligi))
+                        g.DrawRectangle(kalem, Rectangle.Ceiling(this.rctGercekDortgen));
         }
 
         [Browsable(false)]

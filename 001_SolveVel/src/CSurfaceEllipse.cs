@@ -40,13 +40,15 @@ namespace SolveVel
             bCerceve = false;
 
             base.Draw(ref g);
-            g.DrawEllipse(new Pen(Brushes.Black, pCizgiKalinligi), Dortgen);
+            using (Pen kalem = new Pen(Brushes.Black, pCizgiKalinligi))
+                g.DrawEllipse(kalem, Dortgen);
         }
 
         internal override void DrawPrinter(ref Graphics g)
         {
             // Rectangle.Ceiling rounds each field up, so a 10.2 x 5.7 size prints as 11 x 6.
-            g.DrawEllipse(new Pen(Brushes.Black, pCizgiKalinligi), Rectangle.Ceiling(rctGercekDortgen));
+            using (Pen kalem = new Pen(Brushes.Black, pCizgiKalinligi))
+                g.DrawEllipse(kalem, Rectangle.Ceiling(rctGercekDortgen));
         }
     }
 }

@@ -120,7 +120,8 @@ namespace SolveVel
             // testing therefore reflects the most recent Draw.
             for (int i = 1; i < this.Points.Count; i++)
             {
-                g.DrawLine(new Pen(Brushes.Black, this.pCizgiKalinligi), Points[i - 1].Location, Points[i].Location);
+                using (Pen kalem = new Pen(Brushes.Black, this.pCizgiKalinligi))
+                    g.DrawLine(kalem, Points[i - 1].Location, Points[i].Location);
                 pthGorunenAlan.AddLine(Points[i - 1].Location, Points[i].Location);
             }
             if (this.bSecili)

@@ -447,6 +447,8 @@ namespace SolveVel
             }
             set
             {
+                if (cContainer != null)
+                    UnRegisterContainerEvents();
                 cContainer = value;
                 RegisterContainerEvents();
                 ContainerChanged();
@@ -478,6 +480,19 @@ namespace SolveVel
 			cContainer.Editor.Resize += new EventHandler(cContainer_Resize);
             ((LabelWorkSpace)cContainer).ParentKeyDownEvent +=new LabelWorkSpace.onKeyDown(Parent_KeyDown);
 
+        }
+
+        /// <summary>
+        /// Leaves the events RegisterContainerEvents took, so the editor no longer drives or holds
+        /// this object.
+        /// </summary>
+        private void UnRegisterContainerEvents()
+        {
+            cContainer.Editor.MouseMove -= new MouseEventHandler(cContainer_MouseMove);
+            cContainer.Editor.MouseDown -= new MouseEventHandler(cContainer_MouseDown);
+            cContainer.Editor.MouseUp -= new MouseEventHandler(cContainer_MouseUp);
+            cContainer.Editor.Resize -= new EventHandler(cContainer_Resize);
+            ((LabelWorkSpace)cContainer).ParentKeyDownEvent -= new LabelWorkSpace.onKeyDown(Parent_KeyDown);
         }
 
         internal bool Ters
@@ -592,6 +607,8 @@ namespace SolveVel
                 keyDownHandler = null;
                 showContextMenuHandler = null;
                 onResize = null;
+                if (cContainer != null)
+                    UnRegisterContainerEvents();
             }
         }
 

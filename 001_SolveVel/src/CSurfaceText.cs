@@ -9,7 +9,8 @@ namespace SolveVel
 {
     /// <summary>
     /// The fields are marked NonSerialized because GetObjectData writes these values through their
-    /// properties instead, and the serialization constructor reads them back the same way.
+    /// properties instead (the fixed text from its field), and the serialization constructor reads
+    /// them back the same way.
     /// </summary>
     [Serializable]
     class CSurfaceText : CSurfaceBox,IYazicili,IDegiskenDegerliKontrol,ISerializable
@@ -76,7 +77,7 @@ namespace SolveVel
             si.AddValue("Degisken", this.Degisken, typeof(CDegisken));
             si.AddValue("Sayac", this.Sayac, typeof(CSayac));
             si.AddValue("Font", this.Font, typeof(CFont));
-            si.AddValue("Metin", this.Metin);
+            si.AddValue("Metin", this.sMetin);
             si.AddValue("VeriKaynagi", this.VeriKaynagi, typeof(KontrolVeriTipi));
         }
         #endregion
@@ -208,7 +209,8 @@ namespace SolveVel
             // Only fixed text is quoted. Variables, counters, date and time go unquoted as names
             // the printer fills in itself.
             string sGondermeHesabi = "A{0},{1},{2},{3},{4},{5},{6},\"{7}\"\r\n";
-            string sMetin = this.Metin;
+            // A quote or backslash in fixed text goes escaped, so the quoted field stays whole.
+            string sMetin = this.Metin.Replace("\\", "\\\\").Replace("\"", "\\\"");
             if (this.VeriKaynagi == KontrolVeriTipi.Degisken)
             {
                 sGondermeHesabi = "A{0},{1},{2},{3},{4},{5},{6},{7}\r\n";
@@ -354,9 +356,8 @@ namespace SolveVel
                     case KontrolVeriTipi.Tarih:
                         return Tarih.BicimliTarihAl(this.Bicim);
                     case KontrolVeriTipi.Saat:
-                        // Uses three separate DateTime.Now reads, so a second boundary between
-                        // them can mix values.
-                        return DateTime.Now.Hour.ToString("00") + ":" + DateTime.Now.Minute.ToString("00") + ":" + DateTime.Now.Second.ToString("00");
+                        // One DateTime.Now read, so hours, minutes and seconds are of one moment.
+                        return DateTime.Now.ToString("HH':'mm':'ss");
                     default:
                         return "HATA";
                 }

@@ -330,6 +330,9 @@ namespace SolveVel
         public void FareImleciniDegistir(EDITOR_EKLEMEDURUMU mode)
         {
             Assembly myAssembly = Assembly.GetExecutingAssembly();
+            // The cursor made for the previous tool is released before another one is set.
+            if (mode != EDITOR_EKLEMEDURUMU.Adding && this.LabelContainer.Cursor != System.Windows.Forms.Cursors.Default)
+                this.LabelContainer.Cursor.Dispose();
             switch (mode)
             {
                 case EDITOR_EKLEMEDURUMU.AddBarCode:

@@ -20,9 +20,9 @@ namespace SolveVel
 
         void NOTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // Allows top-row digits (48-57), numpad digits (96-105), Delete (46), the arrow keys
-            // (37-40) and Backspace (8).
-            if ( ((e.KeyValue >= 48 && e.KeyValue <= 57) || (e.KeyValue >= 96 && e.KeyValue <= 105) || e.KeyValue == 46 || (e.KeyValue >= 37 && e.KeyValue <= 40) || e.KeyValue == 8))
+            // Allows top-row digits (48-57) without Shift, numpad digits (96-105), Delete (46),
+            // the arrow keys (37-40) and Backspace (8).
+            if ( ((e.KeyValue >= 48 && e.KeyValue <= 57 && !e.Shift) || (e.KeyValue >= 96 && e.KeyValue <= 105) || e.KeyValue == 46 || (e.KeyValue >= 37 && e.KeyValue <= 40) || e.KeyValue == 8))
             {
                 return;
                

@@ -67,6 +67,7 @@ namespace SolveVel
 
             // Read the contents of the file into the array.
             bytes = br.ReadBytes(nLength);
+            br.Close();
             // Allocate some unmanaged memory for those bytes.
             pUnmanagedBytes = Marshal.AllocCoTaskMem(nLength);
             // Copy the managed byte array into the unmanaged array.

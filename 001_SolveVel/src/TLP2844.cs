@@ -98,6 +98,7 @@ namespace SolveVel
 
                 System.IO.FileInfo info = new System.IO.FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 Imaging.PCX.SaveAsPcx(bmp, info.Directory + "\\BRAROTIA_EDITOR.pcx");
+                grp.Dispose();
                 bmp.Dispose();
 
                 //bmp dosyasını pcx formatında grafik modunda kaydetme

@@ -54,7 +54,7 @@ namespace SolveVel
             byte bAlpha = 0xff;
             uint dwColorKey, dwFlags;
 
-            if ((windowStyle & SafeNativeConstants.GWL_EXSTYLE) != 0)
+            if ((windowStyle & (uint)SafeNativeConstants.WS_EX_LAYERED) != 0)
             {
                 // Get current state
                 SafeNativeMethods.GetLayeredWindowAttributes(form.Handle, out dwColorKey, out bAlpha, out dwFlags);

@@ -114,6 +114,8 @@ namespace SolveVel
                 catch (Exception ex)
                 {
                     Genel.ZenreTec.ShowErrorMessage(ex.Message, "Yükleme sırasında hata");
+                    // The window opened for this file holds no whole label, so it goes.
+                    Close();
                 }
             }
         }

@@ -88,8 +88,8 @@ namespace SolveVel
                 if (openFile.ShowDialog() == DialogResult.OK)
                 {
                     
-                    // The window becomes the active design and is shown before loading; if Yukle
-                    // throws, it stays active.
+                    // The window becomes the active design and is shown before loading; if the
+                    // file cannot be read as a label, Yukle closes it again.
                     ProgramWindows.FAktifDizayn =  new SolveVel.frmContainer();
                     ProgramWindows.FAktifDizayn.MdiParent = this;
                     ProgramWindows.FAktifDizayn.Show();

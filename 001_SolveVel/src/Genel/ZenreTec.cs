@@ -436,6 +436,9 @@ namespace SolveVel.Genel
 				bicim.SetMeasurableCharacterRanges(araliklar);
 				Region[] bolgeler = onPaintGraphics.MeasureCharacterRanges(metin, f, alan, bicim);
 				RectangleF sinirlar = bolgeler[0].GetBounds(onPaintGraphics);
+				bicim.Dispose();
+				foreach (Region bolge in bolgeler)
+					bolge.Dispose();
 				return sinirlar;
 			}
 		}
