@@ -125,7 +125,7 @@ namespace Tests.SolveVel
             Ekran.DosyaSec("Etiket dosyasını seçin", dosya);
             Ekran.Baslat(() => Ekran.Tikla(Ekran.Editor, "tbtnAc"));
             Assert.NotEmpty(Ekran.MesajiKapat("Yükleme sırasında hata"));
-            Assert.Empty(Ekran.Calistir(() => frmContainer.ContainerFormList.ToArray()));
+            Ekran.Bekle(() => Ekran.Calistir(() => frmContainer.ContainerFormList.Count == 0));
             Assert.True(Ekran.Calistir(() => Ekran.Editor.Visible));
 
             // A file that holds another type than a label's: the type is refused unread.
