@@ -106,19 +106,6 @@ namespace Tests.LorneLor
             Assert.Empty(urunler);
         }
 
-        /// <summary>An event whose later handler belongs to a window runs each handler once, that one on the window's thread.</summary>
-        [Fact]
-        public void OlayCalistir_HerIsleyiciBirKezPencereninkiKendiIsParcacigindaCalisir()
-        {
-            Sayan pencere = Sayan.Yeni();
-            int duz = 0;
-            EventHandler olay = (o, e) => duz++;
-            olay += pencere.Say;
-            global::LorneLor.Genel.OlayCalistir(olay, this, EventArgs.Empty);
-            Assert.Equal(1, duz);
-            Assert.Equal(1, pencere.Sayi);
-        }
-
         /// <summary>App.xaml is not loaded from markup, so StartupUri is resolved from the root.</summary>
         [Fact]
         public void Baslangic_StartupUriSayfasiProgramKaynaklarindadir()

@@ -9,14 +9,6 @@ using Xunit;
 
 namespace Tests.SolveVel
 {
-    /// <summary>A window that counts the calls it takes on its own thread.</summary>
-    internal class Sayan : Control
-    {
-        internal int Sayi;
-        internal void Say(object o, EventArgs e) { Assert.False(InvokeRequired); Sayi++; }
-        internal static Sayan Yeni() { return Ekran.Calistir(() => { Sayan s = new Sayan(); IntPtr h = s.Handle; return s; }); }
-    }
-
     public class EditorTestleri : IDisposable
     {
         public void Dispose()
@@ -146,17 +138,29 @@ namespace Tests.SolveVel
             public void GetObjectData(System.Runtime.Serialization.SerializationInfo si, System.Runtime.Serialization.StreamingContext cx) { }
         }
 
-        /// <summary>An event whose later handler belongs to a window runs each handler once, that one on the window's thread.</summary>
+        private class Sayan : Control
+        {
+            internal int Sayi;
+            internal void Say(object o, EventArgs e) { Assert.False(InvokeRequired); Sayi++; }
+        }
+
+        /// <summary>
+        /// An event whose later handler belongs to a window runs each handler once, that one on the
+        /// window's thread: SolveVel's and LorneLor's OlayCalistir alike.
+        /// </summary>
         [Fact]
         public void OlayCalistir_HerIsleyiciBirKezPencereninkiKendiIsParcacigindaCalisir()
         {
-            Sayan pencere = Sayan.Yeni();
-            int duz = 0;
-            EventHandler olay = (o, e) => duz++;
-            olay += pencere.Say;
-            global::SolveVel.Genel.ZenreTec.OlayCalistir(olay, this, EventArgs.Empty);
-            Assert.Equal(1, duz);
-            Assert.Equal(1, pencere.Sayi);
+            foreach (Action<object, object, EventArgs> calistir in new Action<object, object, EventArgs>[] { global::SolveVel.Genel.ZenreTec.OlayCalistir, global::LorneLor.Genel.OlayCalistir })
+            {
+                Sayan pencere = Ekran.Calistir(() => { Sayan s = new Sayan(); IntPtr h = s.Handle; return s; });
+                int duz = 0;
+                EventHandler olay = (o, e) => duz++;
+                olay += pencere.Say;
+                calistir(olay, this, EventArgs.Empty);
+                Assert.Equal(1, duz);
+                Assert.Equal(1, pencere.Sayi);
+            }
         }
 
         /// <summary>Values under the program's key: a missing one reads as invalid or as the caller's default.</summary>
