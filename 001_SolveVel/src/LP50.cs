@@ -203,7 +203,7 @@ namespace SolveVel
                     byte[] data = new byte[YaziciDataBuffer.Length];
                     Array.Copy(YaziciDataBuffer, data, data.Length);
 
-                    Form_Classes.RenmeVio fno = new SolveVel.Form_Classes.RenmeVio();
+                    Form_Classes.frmFormNo fno = new Form_Classes.frmFormNo();
                     fno.ShowDialog();
                     int iCurForm = fno.FormNo;
                     // LP50 sends ".0" after the form number, where TLP2844 sends ".1".

@@ -4,9 +4,9 @@ using SolveVel.Genel;
 
 namespace SolveVel.Form_Classes
 {
-    public partial class RenmeVio : Form
+    public partial class frmFormNo : Form
     {
-        public RenmeVio()
+        public frmFormNo()
         {
             InitializeComponent();
         }

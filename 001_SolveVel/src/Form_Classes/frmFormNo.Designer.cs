@@ -1,6 +1,6 @@
 namespace SolveVel.Form_Classes
 {
-    partial class RenmeVio
+    partial class frmFormNo
     {
         /// <summary>
         /// Required designer variable.
@@ -63,7 +63,7 @@ namespace SolveVel.Form_Classes
             this.noTextBox1.Size = new System.Drawing.Size(129, 21);
             this.noTextBox1.TabIndex = 0;
             // 
-            // RenmeVio
+            // frmFormNo
             // 
             this.AcceptButton = this.btnTamam;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -77,7 +77,7 @@ namespace SolveVel.Form_Classes
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "RenmeVio";
+            this.Name = "frmFormNo";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Form numarasını girin";
