@@ -18,7 +18,7 @@ namespace SolveVel
         public CSurfaceImage(ITasarimDuzenleyici control)
             : base(control)
         {
-            pImage = (Bitmap)Genel.ZenreTec.TellaRel.ResimAl("varsayilan_resim");
+            pImage = (Bitmap)Genel.ZenreTec.Kaynaklar.ResimAl("varsayilan_resim");
             MinSize = new Size(10, 10);
         }
 

@@ -336,22 +336,22 @@ namespace SolveVel
             switch (mode)
             {
                 case EDITOR_EKLEMEDURUMU.AddBarCode:
-                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.TellaRel.AsemblyAdiAl() + ".Resources.csr_barkod.cur"))
+                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.Kaynaklar.AsemblyAdiAl() + ".Resources.csr_barkod.cur"))
                         this.LabelContainer.Cursor = new Cursor(myStream);
 
                     break;
                 case EDITOR_EKLEMEDURUMU.AddEllipse:
-                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.TellaRel.AsemblyAdiAl() + ".Resources.csr_cember.cur"))
+                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.Kaynaklar.AsemblyAdiAl() + ".Resources.csr_cember.cur"))
                         this.LabelContainer.Cursor = new Cursor(myStream);
 
                     break;
                 case EDITOR_EKLEMEDURUMU.AddFrame:
-                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.TellaRel.AsemblyAdiAl() + ".Resources.csr_dortgen.cur"))
+                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.Kaynaklar.AsemblyAdiAl() + ".Resources.csr_dortgen.cur"))
                         this.LabelContainer.Cursor = new Cursor(myStream);
 
                     break;
                 case EDITOR_EKLEMEDURUMU.AddLine:
-                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.TellaRel.AsemblyAdiAl() + ".Resources.csr_cizgi.cur"))
+                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.Kaynaklar.AsemblyAdiAl() + ".Resources.csr_cizgi.cur"))
                         this.LabelContainer.Cursor = new Cursor(myStream);
 
                     break;
@@ -360,12 +360,12 @@ namespace SolveVel
                     this.csAddingInProgress = null;
                     return;
                 case EDITOR_EKLEMEDURUMU.AddPicture:
-                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.TellaRel.AsemblyAdiAl() + ".Resources.csr_resim.cur"))
+                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.Kaynaklar.AsemblyAdiAl() + ".Resources.csr_resim.cur"))
                         this.LabelContainer.Cursor = new Cursor(myStream);
 
                     break;
                 case EDITOR_EKLEMEDURUMU.AddText:
-                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.TellaRel.AsemblyAdiAl() + ".Resources.csr_metin.cur"))
+                    using (Stream myStream = myAssembly.GetManifestResourceStream(ZenreTec.Kaynaklar.AsemblyAdiAl() + ".Resources.csr_metin.cur"))
                         this.LabelContainer.Cursor = new Cursor(myStream);
 
                     break;

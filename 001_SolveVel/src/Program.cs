@@ -54,7 +54,7 @@ namespace SolveVel
         /// </summary>
         private static void Init()
         {
-            Genel.ZenreTec.DorbeRex.UYG_ANAHTAR = @"SOFTWARE\FenriZo\GarriTor";
+            Genel.ZenreTec.KayitDefteri.UYG_ANAHTAR = @"SOFTWARE\FenriZo\GarriTor";
             if(ApMsg_EtiketYuklendi==0)
                 throw new InvalidOperationException("Uygulama mesajı kayıt edilemedi.");
         }

@@ -167,11 +167,11 @@ namespace Tests.SolveVel
         [Fact]
         public void KayitDefteri_OlmayanDegerGecersizVeyaVarsayilanDoner()
         {
-            global::SolveVel.Genel.ZenreTec.DorbeRex.UYG_ANAHTAR = @"Software\EtiketTest";
-            global::SolveVel.Genel.ZenreTec.DorbeRex.WriteAppKey("Var", 5);
-            Assert.Equal(5, global::SolveVel.Genel.ZenreTec.DorbeRex.ReadAppKey("Var"));
-            Assert.Equal(global::SolveVel.Genel.ZenreTec.DorbeRex.GECERSIZ_INT, global::SolveVel.Genel.ZenreTec.DorbeRex.ReadAppKey("Yok"));
-            Assert.Equal(7, global::SolveVel.Genel.ZenreTec.DorbeRex.ReadAppKey("Yok", 7));
+            global::SolveVel.Genel.ZenreTec.KayitDefteri.UYG_ANAHTAR = @"Software\EtiketTest";
+            global::SolveVel.Genel.ZenreTec.KayitDefteri.WriteAppKey("Var", 5);
+            Assert.Equal(5, global::SolveVel.Genel.ZenreTec.KayitDefteri.ReadAppKey("Var"));
+            Assert.Equal(global::SolveVel.Genel.ZenreTec.KayitDefteri.GECERSIZ_INT, global::SolveVel.Genel.ZenreTec.KayitDefteri.ReadAppKey("Yok"));
+            Assert.Equal(7, global::SolveVel.Genel.ZenreTec.KayitDefteri.ReadAppKey("Yok", 7));
         }
 
         [Fact]

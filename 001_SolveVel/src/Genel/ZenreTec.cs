@@ -23,23 +23,23 @@ namespace SolveVel.Genel
 			string baslik = string.Empty;
 			if (ex is System.Security.SecurityException)
 			{
-				baslik = TellaRel.MetinAl("HATA_GUVELIKHATASI");
+				baslik = Kaynaklar.MetinAl("HATA_GUVELIKHATASI");
 			}
 			if (ex is FormatException)
 			{
-				baslik = TellaRel.MetinAl("HATA_BICIMHATASI");
+				baslik = Kaynaklar.MetinAl("HATA_BICIMHATASI");
 			}
 			if (ex is IOException)
 			{
-				baslik = TellaRel.MetinAl("HATA_GIRISCIKIS");
+				baslik = Kaynaklar.MetinAl("HATA_GIRISCIKIS");
 			}
 			if (ex is ArgumentException)
 			{
-				baslik = TellaRel.MetinAl("HATA_ARGUMANHATASI");
+				baslik = Kaynaklar.MetinAl("HATA_ARGUMANHATASI");
 			}
 			if (ex is System.Runtime.Serialization.SerializationException)
 			{
-				baslik = TellaRel.MetinAl("HATA_AKISHATASI");
+				baslik = Kaynaklar.MetinAl("HATA_AKISHATASI");
 			}
 			// GetString returns null for a missing resource, so an absent title falls back to
 			// "HATA".
@@ -167,7 +167,7 @@ namespace SolveVel.Genel
 			}
 		}
 
-		internal static class DorbeRex
+		internal static class KayitDefteri
 		{
 			internal const int GECERSIZ_INT = -1;
 
@@ -259,7 +259,7 @@ namespace SolveVel.Genel
 			}
 		}
 
-		internal static class TellaRel
+		internal static class Kaynaklar
 		{
 			internal static string AsemblyAdiAl()
 			{
