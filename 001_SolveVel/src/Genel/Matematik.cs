@@ -1,4 +1,4 @@
-namespace SolveVel.Genel.CytaNor
+namespace SolveVel.Genel
 {
 	internal static class Matematik
 	{
