@@ -66,7 +66,7 @@ namespace SolveVel
                 // "W" means a Windows printer; anything else opens the serial port named in Port.
                 // Uploading to an indicator needs the serial link, so that combination is refused
                 // before any work is done.
-                if (Program.MySettings.BaglantiNoktasi == "W")
+                if (Program.MySettings.BaglantiNoktasi == Program.WINDOWSYAZICIBAGLANTISI)
                 {
                     if (Program.MySettings.YaziciIndikatoreBagli)
                     {
@@ -165,7 +165,7 @@ namespace SolveVel
                     }
                 }
 
-                //Dizayndaki Tüm Komut Objeleri Visot Seçiliyor.
+                //Dizayndaki Tüm Komut Objeleri Seçiliyor.
                 foreach (CSurfaceObject c in t.KontrolListesi)
                 {
                     if (c.YazdirmaTuru == ObjectPrintType.CommandObject)
@@ -205,7 +205,6 @@ namespace SolveVel
 
                     Form_Classes.frmFormNo fno = new Form_Classes.frmFormNo();
                     fno.ShowDialog();
-                    int iCurForm = fno.FormNo;
                     // LP50 sends ".0" after the form number, where TLP2844 sends ".1".
                     string NewForm = string.Format("FORMYUKLEFORM={0}.{1}\r\n", fno.FormNo, 0);
 
@@ -220,7 +219,6 @@ namespace SolveVel
 
                     int i = 0;
                     int balan = 0;
-                    int part = (int)Math.Ceiling((double)data.Length / 110);
                     do
                     {
 

@@ -57,7 +57,7 @@ namespace SolveVel
                 // Used only for the indicator messages; the form contents are encoded by AddData.
                 Encoding enc = Encoding.GetEncoding(Genel.ZenreTec.Encodings.windows1254);
 
-                if (Program.MySettings.BaglantiNoktasi == "W")
+                if (Program.MySettings.BaglantiNoktasi == Program.WINDOWSYAZICIBAGLANTISI)
                 {
                     if (Program.MySettings.YaziciIndikatoreBagli)
                     {
@@ -85,7 +85,7 @@ namespace SolveVel
                 ITasarimDuzenleyici t = ProgramWindows.FAktifDizayn.TasarimDuzenleyici;
 
                 Bitmap bmp = new Bitmap(t.Etiket.EtiketBoyut.Width, t.Etiket.EtiketBoyut.Height);
-                Graphics grp = Graphics.FromImage(bmp); ;
+                Graphics grp = Graphics.FromImage(bmp);
                 grp.Clear(Color.LightPink);
 
                 foreach (CSurfaceBox c in t.KontrolListesi)
@@ -245,7 +245,6 @@ namespace SolveVel
 
                     Form_Classes.frmFormNo fno = new Form_Classes.frmFormNo();
                     fno.ShowDialog();
-                    int iCurForm = fno.FormNo;
                     // Sends ".1" here, where LP50 sends ".0".
                     string NewForm = string.Format("FORMYUKLEFORM={0}.{1}\r\n", fno.FormNo, 1);
 
@@ -257,7 +256,6 @@ namespace SolveVel
                     }
 
                     int i = 0;
-                    int part = (int)Math.Ceiling((double)data.Length / 110.0); ;
                     int balan = 0;
                     do
                     {
