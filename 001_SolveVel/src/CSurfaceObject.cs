@@ -572,7 +572,7 @@ namespace SolveVel
 		{
 			// An editor resize reloads the ratio from the workspace. CSurfacePoint reads through
 			// this field, so point positions follow it.
-			fBuyutmeOrani = ((LabelWorkSpace)cContainer).BuyutmeOrani;
+			fBuyutmeOrani = cContainer.BuyutmeOrani;
 			if (onResize != null) {
 				onResize(this, new EventArgs());
 			}

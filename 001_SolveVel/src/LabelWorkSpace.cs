@@ -301,7 +301,7 @@ namespace SolveVel
 
 
 
-            fBuyutmeOrani = (float)myLabelrectArea.Width / (float)pEtiket.EtiketBoyut.Width;
+            fBuyutmeOrani = (float)myLabelrectArea.Width / pEtiket.EtiketBoyut.Width;
 
             LabelContainer.SetBounds(myLabelrectArea.X, myLabelrectArea.Y, myLabelrectArea.Width, myLabelrectArea.Height);
 
@@ -436,8 +436,8 @@ namespace SolveVel
                 int other_y = Baslangic.Y - e.Y > 0 ? e.Y : Baslangic.Y;
 
                 RectangleF urect = new RectangleF(other_x, other_y, Math.Abs(Baslangic.X - e.X), Math.Abs(Baslangic.Y - e.Y));
-                ((CSurfaceBox)csAddingInProgress).Konum = urect.Location;
-                ((CSurfaceBox)csAddingInProgress).Boyut = urect.Size;
+                csAddingInProgress.Konum = urect.Location;
+                csAddingInProgress.Boyut = urect.Size;
                 ((ITasarimDuzenleyici)this).Editor.Invalidate();
             }
 

@@ -176,7 +176,7 @@ namespace SolveVel
             if (cmbFont.Text != CFont.MetinFontGrubu.Yazici.ToString())
             {
                 yfont.FontTipi = CFont.MetinFontGrubu.Windows;
-                yfont.TrueTypeFont = new System.Drawing.Font(cmbFont.Text, (float)int.Parse(cmbFontBoyutu.Text));
+                yfont.TrueTypeFont = new System.Drawing.Font(cmbFont.Text, int.Parse(cmbFontBoyutu.Text));
             }
             else
             {
