@@ -286,7 +286,7 @@ namespace SolveVel
             this.Name = "frmEditor";
             this.Text = "SolveVel";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmEditor_Load);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             this.MenuStrip.ResumeLayout(false);

@@ -16,7 +16,7 @@ namespace SolveVel
             // Mono lays the tool strip's text box out 1 px wide; its box keeps the designer's width.
             ttxtOran.Control.MinimumSize = new System.Drawing.Size(60, 0);
         }
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmEditor_Load(object sender, EventArgs e)
         {
             // Passing this as owner keeps the tool window above the editor and lets it minimize
             // and close with it.
@@ -36,7 +36,6 @@ namespace SolveVel
             tbtnTamBoyut.Enabled = false;
             tbtnYaziciOzellikleri.Enabled = false;
             tbtnEtiket.Enabled = false;
-            tbtnEtiket.Enabled = false;
         }
         internal void EnableFormMenus()
         {
@@ -45,7 +44,6 @@ namespace SolveVel
             
             tbtnTamBoyut.Enabled = true;
             tbtnYaziciOzellikleri.Enabled = true;
-            tbtnEtiket.Enabled = true;
             tbtnEtiket.Enabled = true;
         }
         
