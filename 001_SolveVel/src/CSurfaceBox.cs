@@ -540,41 +540,41 @@ namespace SolveVel
         protected override void DrawMouseGrabs(ref GraphicsPath gp)
         {
            
-                PointF LUC = this.rctGorunenDortgen.Location,
-                RUC,
-                RMC,
-                RBC,
-                BMC,
-                LBC,
-                LLC,
-                LMC;
+                PointF ustSol,
+                ustOrta,
+                ustSag,
+                sagOrta,
+                sagAlt,
+                altOrta,
+                altSol,
+                solOrta;
 
-                LUC = new System.Drawing.PointF(this.rctGorunenDortgen.Location.X - this.szMouseGrab.Width, this.rctGorunenDortgen.Location.Y - this.szMouseGrab.Height);
-                RUC = new PointF(LUC.X + (this.rctGorunenDortgen.Width + this.szMouseGrab.Width) / 2, LUC.Y);
-                RMC = new PointF(this.rctGorunenDortgen.Location.X + this.rctGorunenDortgen.Width, RUC.Y);
-                RBC = new PointF(RMC.X, this.rctGorunenDortgen.Location.Y + (this.rctGorunenDortgen.Height - this.szMouseGrab.Height) / 2);
-                BMC = new PointF(RMC.X, this.rctGorunenDortgen.Location.Y + this.rctGorunenDortgen.Height);
-                LBC = new PointF(RUC.X, BMC.Y);
-                LLC = new System.Drawing.PointF(LUC.X, LBC.Y);
-                LMC = new PointF(LUC.X, RBC.Y);
+                ustSol = new System.Drawing.PointF(this.rctGorunenDortgen.Location.X - this.szMouseGrab.Width, this.rctGorunenDortgen.Location.Y - this.szMouseGrab.Height);
+                ustOrta = new PointF(ustSol.X + (this.rctGorunenDortgen.Width + this.szMouseGrab.Width) / 2, ustSol.Y);
+                ustSag = new PointF(this.rctGorunenDortgen.Location.X + this.rctGorunenDortgen.Width, ustOrta.Y);
+                sagOrta = new PointF(ustSag.X, this.rctGorunenDortgen.Location.Y + (this.rctGorunenDortgen.Height - this.szMouseGrab.Height) / 2);
+                sagAlt = new PointF(ustSag.X, this.rctGorunenDortgen.Location.Y + this.rctGorunenDortgen.Height);
+                altOrta = new PointF(ustOrta.X, sagAlt.Y);
+                altSol = new System.Drawing.PointF(ustSol.X, altOrta.Y);
+                solOrta = new PointF(ustSol.X, sagOrta.Y);
 
                 gp.AddRectangle(this.rctGorunenDortgen);
 
-                rctMouseGrabs[0] = new RectangleF(LUC, this.szMouseGrab);
+                rctMouseGrabs[0] = new RectangleF(ustSol, this.szMouseGrab);
                 gp.AddEllipse(rctMouseGrabs[0]);
-                rctMouseGrabs[1] = new RectangleF(RUC, this.szMouseGrab);
+                rctMouseGrabs[1] = new RectangleF(ustOrta, this.szMouseGrab);
                 gp.AddRectangle(rctMouseGrabs[1]);
-                rctMouseGrabs[2] = new RectangleF(RMC, this.szMouseGrab);
+                rctMouseGrabs[2] = new RectangleF(ustSag, this.szMouseGrab);
                 gp.AddEllipse(rctMouseGrabs[2]);
-                rctMouseGrabs[3] = new RectangleF(RBC, this.szMouseGrab);
+                rctMouseGrabs[3] = new RectangleF(sagOrta, this.szMouseGrab);
                 gp.AddRectangle(rctMouseGrabs[3]);
-                rctMouseGrabs[4] = new RectangleF(BMC, this.szMouseGrab);
+                rctMouseGrabs[4] = new RectangleF(sagAlt, this.szMouseGrab);
                 gp.AddEllipse(rctMouseGrabs[4]);
-                rctMouseGrabs[5] = new RectangleF(LBC, this.szMouseGrab);
+                rctMouseGrabs[5] = new RectangleF(altOrta, this.szMouseGrab);
                 gp.AddRectangle(rctMouseGrabs[5]);
-                rctMouseGrabs[6] = new RectangleF(LLC, this.szMouseGrab);
+                rctMouseGrabs[6] = new RectangleF(altSol, this.szMouseGrab);
                 gp.AddEllipse(rctMouseGrabs[6]);
-                rctMouseGrabs[7] = new RectangleF(LMC, this.szMouseGrab);
+                rctMouseGrabs[7] = new RectangleF(solOrta, this.szMouseGrab);
                 gp.AddRectangle(rctMouseGrabs[7]);
             
         }
