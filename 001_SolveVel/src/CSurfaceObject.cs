@@ -119,7 +119,7 @@ namespace SolveVel
             }
         }
         #endregion
-        #region MoueseUp
+        #region MouseUp
         protected delegate void MouseUp(object sender, MouseEventArgs e);
 
         private MouseUp mouseUpHandler;
@@ -375,8 +375,8 @@ namespace SolveVel
         // Nesneleri sürüklemek için
         protected virtual void cContainer_MouseDown(object sender, MouseEventArgs e)
         {
-		   // Every object receives the editor's mouse-down. Only objects in Working status that
-		   // are actually hit raise onMouseDown.
+		   // Every object receives the editor's mouse-down. While the editor is in AddNone, only
+		   // objects that are actually hit raise onMouseDown.
 		   if (!(cContainer.EditorStatus == EDITOR_EKLEMEDURUMU.AddNone)) {
 				return;
 			}

@@ -386,7 +386,7 @@ namespace SolveVel.Genel
 
 		internal static class CRC
 		{
-			internal static int CRC8(byte[] ptr, int count)
+			internal static int CRC16(byte[] ptr, int count)
 			{
 				int crc = 0;
 				int indeks = 0;
