@@ -17,28 +17,26 @@ namespace LorneLor
         /// Calls each handler of a multicast delegate, moving the call to the owning thread when
         /// its target needs invoking.
         /// </summary>
-        internal static void OlayCalistir(object dlegate, object o, EventArgs e)
+        internal static void OlayCalistir(object ev, object o, EventArgs e)
         {
-            Delegate ee = (Delegate)dlegate;
+            Delegate olay = (Delegate)ev;
 
-            foreach (Delegate eee in ee.GetInvocationList())
+            foreach (Delegate temsilci in olay.GetInvocationList())
             {
-                ISynchronizeInvoke synhronizer = eee.Target as ISynchronizeInvoke;
+                ISynchronizeInvoke senkron = temsilci.Target as ISynchronizeInvoke;
                 try
                 {
                     // The marshalled call sends just this entry, and the loop goes on to the
                     // later handlers.
-                    if ((synhronizer != null) && (synhronizer.InvokeRequired))
+                    if ((senkron != null) && (senkron.InvokeRequired))
                     {
-                        if (eee.Target != null)
+                        if (temsilci.Target != null)
                         {
-                            object[] paramArray = new object[] { o, e };
-                            synhronizer.Invoke(eee, paramArray);
+                            senkron.Invoke(temsilci, new object[] { o, e });
                         }
                         continue;
                     }
-                    object[] paramArray2 = new object[] { o, e };
-                    eee.DynamicInvoke(paramArray2);
+                    temsilci.DynamicInvoke(new object[] { o, e });
                 }
                 catch (Exception ex)
                 {
@@ -71,7 +69,7 @@ namespace LorneLor
             }
         }
 
-        internal static class TellaRel
+        internal static class Kaynaklar
         {
             internal static Image ResimAl(string KaynakAdi)
             {
@@ -124,12 +122,7 @@ namespace LorneLor
                 {
                     try
                     {
-                        // This array is replaced on the next line; GetBytes sizes the result
-                        // itself.
-                        byte[] dataArray = new byte[data.Length];
-                        dataArray = Encoding.GetEncoding(IBM857).GetBytes(data);
-
-                        return dataArray;
+                        return Encoding.GetEncoding(IBM857).GetBytes(data);
                     }
                     catch (Exception ex)
                     {
@@ -146,9 +139,7 @@ namespace LorneLor
                 {
                     try
                     {
-                        string ss = Encoding.GetEncoding(iso_8859_9).GetString(data);
-
-                        return ss;
+                        return Encoding.GetEncoding(iso_8859_9).GetString(data);
                     }
                     catch (Exception ex)
                     {
@@ -176,8 +167,7 @@ namespace LorneLor
                     top += v;
                 }
 
-                byte xro = (byte)(256 - (byte)top);
-                return xro;
+                return (byte)(256 - (byte)top);
             }
 
             /// <summary>
@@ -191,8 +181,7 @@ namespace LorneLor
                 {
                     top += v;
                 }
-                ushort xro = (ushort)(65536 - (ushort)top);
-                return xro;
+                return (ushort)(65536 - (ushort)top);
             }
 
             /// <summary>
@@ -201,11 +190,11 @@ namespace LorneLor
             /// </summary>
             public static byte[] GetDataWithCheckSum(byte[] veri)
             {
-                byte[] Veri = new byte[veri.Length + 1];
-                Array.Copy(veri, Veri, veri.Length);
+                byte[] sonuc = new byte[veri.Length + 1];
+                Array.Copy(veri, sonuc, veri.Length);
 
-                Veri[veri.Length] = GetCheckSumOne(veri);
-                return Veri;
+                sonuc[veri.Length] = GetCheckSumOne(veri);
+                return sonuc;
             }
 
             /// <summary>
@@ -214,10 +203,10 @@ namespace LorneLor
             /// </summary>
             public static bool CheckOne(byte[] Veri, int checksumPosition)
             {
-                byte[] dd = new byte[checksumPosition];
-                Array.Copy(Veri, dd, checksumPosition);
+                byte[] oncesi = new byte[checksumPosition];
+                Array.Copy(Veri, oncesi, checksumPosition);
 
-                if (Veri[checksumPosition] != GetCheckSumOne(dd))
+                if (Veri[checksumPosition] != GetCheckSumOne(oncesi))
                     return false;
                 return true;
             }
@@ -227,10 +216,10 @@ namespace LorneLor
                 // Checksum is read low byte first: bytes 0xD0, 0xFE give 0xFED0. Two bytes must
                 // exist from checksumPosition on.
                 int ck = (Veri[checksumPosition + 1] << 8) + Veri[checksumPosition];
-                byte[] dd = new byte[checksumPosition];
-                Array.Copy(Veri, dd, checksumPosition);
+                byte[] oncesi = new byte[checksumPosition];
+                Array.Copy(Veri, oncesi, checksumPosition);
 
-                if (ck != GetCheckSumTwo(dd))
+                if (ck != GetCheckSumTwo(oncesi))
                     return false;
                 return true;
             }
