@@ -88,7 +88,7 @@ namespace LorneLor
 
         private void ShowOrAddWindow(Type ChildType)
         {
-            IEnumerable<ChildWindow> source = this.windows.Cast<ChildWindow>().Where(cw => cw.GetType() == ChildType);
+            IEnumerable<ChildWindow> source = this.windows.Where(cw => cw.GetType() == ChildType);
             if (source.Count() != 0)
             {
                 foreach (ChildWindow window in this.windows)
@@ -241,7 +241,7 @@ namespace LorneLor
                     this.formContent = (Grid) target;
                     break;
 
-                case 0x10:
+                case 16:
                     this.myTracer = (Tracer) target;
                     break;
 
@@ -253,7 +253,6 @@ namespace LorneLor
 
         private void wndAna_Loaded(object sender, RoutedEventArgs e)
         {
-            object[] parameters = null;
             this.Title = string.Format("{0}, {1}", Assembly.GetExecutingAssembly().GetName().Name, Assembly.GetExecutingAssembly().GetName().Version);
             this.windowsList.Source = this.windows;
             this.myTracer.ProgressSource = ManageableThread.RunningThreads;
@@ -261,7 +260,7 @@ namespace LorneLor
             try
             {
                 ManageableThread thread = new ManageableThread(new ManageableThread.ThreadFunction(Protocol.InitializePort), "Seri port başlatma", "");
-                thread.Start(parameters);
+                thread.Start(null);
             }
             catch (Exception exception)
             {

@@ -48,11 +48,11 @@ namespace LorneLor.Controls.ChildWindows
             try
             {
                 List<ProductUIObject> list = new List<ProductUIObject>();
-                foreach (object obj2 in this.dgArticles.SelectedItems)
+                foreach (object item in this.dgArticles.SelectedItems)
                 {
-                    if (obj2 is ProductUIObject)
+                    if (item is ProductUIObject)
                     {
-                        list.Add((ProductUIObject) obj2);
+                        list.Add((ProductUIObject) item);
                     }
                 }
                 if (list.Count != 0)
@@ -72,9 +72,9 @@ namespace LorneLor.Controls.ChildWindows
                     }
                 }
             }
-            catch (Exception exception2)
+            catch (Exception ex)
             {
-                Genel.Messagebox.ShowErrorMessage(exception2.Message, "hata");
+                Genel.Messagebox.ShowErrorMessage(ex.Message, "hata");
             }
         }
 
