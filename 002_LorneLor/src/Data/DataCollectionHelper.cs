@@ -14,19 +14,19 @@ namespace LorneLor.Data
     class DataCollectionHelper<T> where T : UIObject
     {
         IDataProvider provider;
-        ObservableCollection<T> products;
+        ObservableCollection<T> collection;
 
-        internal DataCollectionHelper(ObservableCollection<T> Products, IDataProvider Provider)
+        internal DataCollectionHelper(ObservableCollection<T> Collection, IDataProvider Provider)
         {
             provider = Provider;
-            products = Products;
+            collection = Collection;
 
             // The handler keeps this helper alive as long as the collection lives, even if the
             // creator drops its reference.
-            products.CollectionChanged += new NotifyCollectionChangedEventHandler(products_CollectionChanged);
+            collection.CollectionChanged += new NotifyCollectionChangedEventHandler(collection_CollectionChanged);
         }
 
-        void products_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        void collection_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             try
             {
