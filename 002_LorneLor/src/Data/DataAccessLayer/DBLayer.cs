@@ -577,7 +577,7 @@ namespace LorneLor.Data.DataAccessLayer
             if (!row.IsMENUNull())
                 set.Menu = row.MENU;
             if (!row.IsTERAZINONull())
-                set.TeraziNo = (int)row.TERAZINO;
+                set.TeraziNo = row.TERAZINO;
 
             return set;
         }
@@ -594,19 +594,19 @@ namespace LorneLor.Data.DataAccessLayer
             if (!row.IsHATALINull())
                 alibi.Hatali = row.HATALI;
             if (!row.IsPLUNONull())
-                alibi.PluNo = (int)row.PLUNO;
+                alibi.PluNo = row.PLUNO;
             if (!row.IsTARIHNull())
                 alibi.Zaman = row.TARIH;
             if (!row.IsTERAZINONull())
-                alibi.TeraziNo = (int)row.TERAZINO;
+                alibi.TeraziNo = row.TERAZINO;
             if (!row.IsBIRIMFIYATNull())
                 alibi.BirimFiyat = (double)row.BIRIMFIYAT;
             if (!row.IsCIHAZNONull())
-                alibi.CihazNo = (byte)row.CIHAZNO;
+                alibi.CihazNo = row.CIHAZNO;
             if (!row.IsDARANull())
                 alibi.Dara = (double)row.DARA;
             if (!row.IsOPERATORNull())
-                alibi.OperatorNo = (byte)row.OPERATOR;
+                alibi.OperatorNo = row.OPERATOR;
             if (!row.IsPARTINONull())
                 alibi.PartiNo = row.PARTINO;
             if (!row.IsSAYACNull())

@@ -57,8 +57,7 @@ namespace LorneLor.Classes.UI.UIObjects
         {
             get
             {
-                // The data object's Id is cast down to int, so the value must fit in int.
-                return (int) this.data.Id;
+                return this.data.Id;
             }
             set
             {
