@@ -51,8 +51,8 @@ namespace LorneLor.Classes.Validation
 
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
-            string str;
-            string str2;
+            string maksimum;
+            string minimum;
             ValidationResult result = new ValidationResult(true, null);
             // Null fails only when a Minimum is set; the bounds below are compared only with a
             // value.
@@ -71,20 +71,20 @@ namespace LorneLor.Classes.Validation
                 }
                 // Bounds are normalised to the culture's decimal mark before parsing with that
                 // culture, so "2.5" parses under a comma culture too.
-                str = Genel.Localization.ValidateDecimalCharacter(this.Maximum ?? "", '.', cultureInfo);
-                str2 = Genel.Localization.ValidateDecimalCharacter(this.Minimum ?? "", '.', cultureInfo);
+                maksimum = Genel.Localization.ValidateDecimalCharacter(this.Maximum ?? "", '.', cultureInfo);
+                minimum = Genel.Localization.ValidateDecimalCharacter(this.Minimum ?? "", '.', cultureInfo);
                 if (!string.IsNullOrEmpty(this.Maximum))
                 {
                     if (this.DataType == typeof(double))
                     {
                         // The value must already be a boxed double or int matching DataType; any
                         // other type makes the cast throw.
-                        if (((double) value) > double.Parse(str, cultureInfo.NumberFormat))
+                        if (((double) value) > double.Parse(maksimum, cultureInfo.NumberFormat))
                         {
                             result = new ValidationResult(false, this.MaximumErrorMessage.Replace("{0}", this.Maximum));
                         }
                     }
-                    if ((this.DataType == typeof(int)) && (((int) value) > int.Parse(str, cultureInfo.NumberFormat)))
+                    if ((this.DataType == typeof(int)) && (((int) value) > int.Parse(maksimum, cultureInfo.NumberFormat)))
                     {
                         result = new ValidationResult(false, this.MaximumErrorMessage.Replace("{0}", this.Maximum));
                     }
@@ -93,14 +93,14 @@ namespace LorneLor.Classes.Validation
                 {
                     if (this.DataType == typeof(double))
                     {
-                        if (((double) value) < double.Parse(str2, cultureInfo.NumberFormat))
+                        if (((double) value) < double.Parse(minimum, cultureInfo.NumberFormat))
                         {
                             // Later checks overwrite earlier results, so when both bounds fail the
                             // minimum message wins.
                             result = new ValidationResult(false, this.MinimumErrorMessage.Replace("{0}", this.Minimum));
                         }
                     }
-                    if ((this.DataType == typeof(int)) && (((int) value) < int.Parse(str2, cultureInfo.NumberFormat)))
+                    if ((this.DataType == typeof(int)) && (((int) value) < int.Parse(minimum, cultureInfo.NumberFormat)))
                     {
                         result = new ValidationResult(false, this.MinimumErrorMessage.Replace("{0}", this.Minimum));
                     }
